@@ -1,0 +1,77 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Util;
+using Android.Webkit;
+using Android.Widget;
+using System.Threading;
+using CALLEREX.callerexWeb;
+
+namespace CALLEREX
+{
+    public class DailyTasksFragment : Android.App.Fragment
+    {
+        TaskListViewAdapter listAdapter;
+        Android.Views.View _view;
+
+        public DailyTasksFragment()
+            : base()
+        {
+
+        }
+
+        public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState)
+        {
+            var view = inflater.Inflate(Resource.Layout.DailyTasks, container, false);
+            _view = view;
+
+            #region Kills this fragment seamlessly if the user is not logged in
+            if (!CALLEREXFunctions.isUserAuthenticated())
+            {
+                // Redirects to login, and after a successful login DailyTasksFragment is created
+                // again.
+                Helpers.animatePageChange(this.Activity, new LoginFragment(Tools.GetDeclaredType<DailyTasksFragment>(new DailyTasksFragment())), null, false, false);
+                Helpers.HideLoader();
+                return _view;
+            }
+            #endregion
+            Helpers.ShowLoader("daily tasks.");
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+                // Views are read from a pool thread, and rlMain2 must be in the container or
+                // scMain will be null.
+                var scMain = container.FindViewById<RelativeLayout>(Resource.Id.rlMain2);
+                _view.SetMinimumHeight(scMain.Height);
+
+                #region Handles page authentication
+                Helpers.pageAuthentication(Tools.GetDeclaredType<DailyTasksFragment>(new DailyTasksFragment()), this.Activity.FragmentManager);
+                #endregion
+
+                // The adapter constructor calls the server, which is why it is built off the UI
+                // thread.
+                listAdapter = new TaskListViewAdapter(this.Activity);
+
+                // Setting the adapter and hiding the loader both touch views, so they must run on
+                // the UI thread.
+                this.Activity.RunOnUiThread(() =>
+                {
+                    //find controls
+                    var lvTasks = _view.FindViewById<ListView>(Resource.Id.lvDailyTasks);
+
+                    lvTasks.SetMinimumHeight(scMain.Height);
+                    lvTasks.Adapter = listAdapter;
+
+                    Helpers.HideLoader();
+                });
+            });
+
+            return _view;
+        }
+
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+        }
+
+    }
+}

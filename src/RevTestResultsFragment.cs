@@ -1,0 +1,118 @@
+using System;
+using Android.App;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using CALLEREX.callerexWeb;
+using System.Threading;
+using System.Collections.Generic;
+
+namespace CALLEREX
+{
+	/// <summary>
+	/// Lists completed tests; tapping one opens its chart.
+	/// </summary>
+	public class RevTestResultsFragment : Android.App.Fragment
+	{
+
+		Android.Views.View _view;
+		TestResultsListViewAdapter listAdapter;
+
+		public RevTestResultsFragment ()
+		{
+		}
+
+		public override Android.Views.View OnCreateView (Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
+		{
+			_view = inflater.Inflate(Resource.Layout.TestResultsPage, container, false);
+			if (!CALLEREXFunctions.isUserAuthenticated ())
+			{
+				Helpers.animatePageChange (this.Activity, new LoginFragment (new RevTestResultsFragment ().GetType ()), null, false, false);
+				Helpers.HideLoader();
+				return _view;
+			}
+
+			// The adapter fetches the completed tests on the UI thread, before the loader is
+			// shown, so the screen waits on the network here.
+			listAdapter = new TestResultsListViewAdapter (this.Activity);
+
+			// Looks up the host container synchronously; its height is read later, once layout has
+			// run.
+			RelativeLayout scMain = container.FindViewById<RelativeLayout> (Resource.Id.scMain);
+			Helpers.ShowLoader ("test results");
+			ThreadPool.QueueUserWorkItem (state => {
+				this.Activity.RunOnUiThread(() =>
+				{
+					var resultList = _view.FindViewById<ListView> (Resource.Id.lstViewResult);
+					resultList.SetMinimumHeight(scMain.Height);	
+					
+					resultList.Adapter = listAdapter;
+					resultList.ItemClick += (sender, e) =>
+					{
+						var listAdpt = sender as ListView;
+						var adptr = listAdpt.Adapter as TestResultsListViewAdapter;
+						var view = adptr.items[e.Position];
+
+
+
+						// This fragment is passed as the back target, so the chart page returns to
+						// the list.
+						Helpers.animatePageChange(this.Activity, new TestResultsViewFragment(view.ChartUrl), this, false, true);
+					};
+					Helpers.HideLoader();
+				});
+			});
+			return _view;
+		}
+
+		public override void OnCreate (Android.OS.Bundle savedInstanceState)
+		{
+			base.OnCreate (savedInstanceState);
+		}
+	}
+	/// <summary>
+	/// Rows show only the completion date and time of each test.
+	/// </summary>
+	class TestResultsListViewAdapter : BaseAdapter
+	{
+		public Activity context;
+		public List<IMobileCALLEREXTestInstance> items;
+		
+		public TestResultsListViewAdapter(Activity context) {
+			this.context = context;
+			this.items = CALLEREXFunctions.getListOfCompetedTest();
+		}
+		public override int Count {
+			get { return items.Count; }
+		}
+		
+		public override Java.Lang.Object GetItem(int position)
+		{
+			return position;
+		}
+		
+		public override long GetItemId(int position)
+		{
+			return position;
+		}
+		
+		public override View GetView(int position, View convertView, ViewGroup parent)
+		{
+			var item = items[position];
+			var view = convertView  as LinearLayout;
+			view= (convertView ??
+				context.LayoutInflater.Inflate(Resource.Layout.TestResultsListItem, parent, false))as LinearLayout;
+			    
+			TextView txtTitle = view.FindViewById(Resource.Id.txtTitle) as TextView;	
+			// CompletedDate.Value throws if any completed test has no date.
+			txtTitle.Text = item.CompletedDate.Value.ToShortDateString()+" "+item.CompletedDate.Value.ToShortTimeString();
+			
+			return view;
+		}
+		
+		public IMobileCALLEREXTestInstance GetItemAtPosition (int position)
+		{   
+			return items[position];
+		}
+	}
+}

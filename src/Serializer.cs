@@ -1,0 +1,50 @@
+using System.Xml.Serialization;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+
+namespace CALLEREX
+{
+	public class Serializer
+	{
+		
+		
+		public Serializer()
+		{
+		}
+		
+		/// <summary>
+		/// FileMode.Create overwrites any existing file. The stream is not closed if Serialize
+		/// throws.
+		/// </summary>
+		public static void SerializeObject(string filename, object obj)
+		{
+			
+			Stream saveFile = File.Open(filename, FileMode.Create);
+			BinaryFormatter serializer = new BinaryFormatter();
+			
+			serializer.Serialize(saveFile, obj); 
+			saveFile.Close();
+			
+		}
+		
+		/// <summary>
+		/// Returns null when the file does not exist.
+		/// </summary>
+		public static object DeSerializeObject(string filename)
+		{
+			object objectToSerialize = null;
+			if (File.Exists(filename)) {
+				
+				Stream openFileStream = File.Open(filename, FileMode.Open);
+				BinaryFormatter deserializer = new BinaryFormatter();
+			
+				objectToSerialize = deserializer.Deserialize(openFileStream);
+				openFileStream.Close();
+			}
+			return objectToSerialize;
+			
+			
+		}
+		
+	}
+}
