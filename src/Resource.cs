@@ -14,6 +14,25 @@ namespace CALLEREX
 		{
 		}
 		
+		public class Animation
+		{
+			
+			// aapt resource value: 0x7f070000
+			public const int collapse = 2131165184;
+			
+			// aapt resource value: 0x7f070001
+			public const int expand = 2131165185;
+			
+			static Animation()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animation()
+			{
+			}
+		}
+		
 		public class Attribute
 		{
 			
@@ -179,6 +198,12 @@ namespace CALLEREX
 			
 			// aapt resource value: 0x7f020031
 			public const int Video = 2130837553;
+			
+			// aapt resource value: 0x7f020032
+			public const int arrow_close = 2130837554;
+			
+			// aapt resource value: 0x7f020033
+			public const int arrow_open = 2130837555;
 			
 			static Drawable()
 			{
@@ -562,6 +587,222 @@ namespace CALLEREX
 			// aapt resource value: 0x7f060078
 			public const int wvTestResults = 2131099768;
 			
+			// aapt resource value: 0x7f06007b
+			public const int Add1 = 2131099771;
+			
+			// aapt resource value: 0x7f06007c
+			public const int Add2 = 2131099772;
+			
+			// aapt resource value: 0x7f06007d
+			public const int AltEmail = 2131099773;
+			
+			// aapt resource value: 0x7f06007e
+			public const int altEmailBtn = 2131099774;
+			
+			// aapt resource value: 0x7f06007f
+			public const int AltExpander = 2131099775;
+			
+			// aapt resource value: 0x7f060080
+			public const int AltMainSec = 2131099776;
+			
+			// aapt resource value: 0x7f060081
+			public const int btnA0 = 2131099777;
+			
+			// aapt resource value: 0x7f060082
+			public const int btnA1 = 2131099778;
+			
+			// aapt resource value: 0x7f060083
+			public const int btnA10 = 2131099779;
+			
+			// aapt resource value: 0x7f060084
+			public const int btnA2 = 2131099780;
+			
+			// aapt resource value: 0x7f060085
+			public const int btnA3 = 2131099781;
+			
+			// aapt resource value: 0x7f060086
+			public const int btnA4 = 2131099782;
+			
+			// aapt resource value: 0x7f060087
+			public const int btnA5 = 2131099783;
+			
+			// aapt resource value: 0x7f060088
+			public const int btnA6 = 2131099784;
+			
+			// aapt resource value: 0x7f060089
+			public const int btnA7 = 2131099785;
+			
+			// aapt resource value: 0x7f06008a
+			public const int btnA8 = 2131099786;
+			
+			// aapt resource value: 0x7f06008b
+			public const int btnA9 = 2131099787;
+			
+			// aapt resource value: 0x7f06008c
+			public const int btnBegin = 2131099788;
+			
+			// aapt resource value: 0x7f06008d
+			public const int btnHelp = 2131099789;
+			
+			// aapt resource value: 0x7f06008e
+			public const int btnRetakeTest = 2131099790;
+			
+			// aapt resource value: 0x7f06008f
+			public const int btnSignout = 2131099791;
+			
+			// aapt resource value: 0x7f060090
+			public const int btnViewResults = 2131099792;
+			
+			// aapt resource value: 0x7f060091
+			public const int Country = 2131099793;
+			
+			// aapt resource value: 0x7f060092
+			public const int Email = 2131099794;
+			
+			// aapt resource value: 0x7f060093
+			public const int Fname = 2131099795;
+			
+			// aapt resource value: 0x7f060094
+			public const int ibDelete = 2131099796;
+			
+			// aapt resource value: 0x7f060095
+			public const int ibEdit = 2131099797;
+			
+			// aapt resource value: 0x7f060096
+			public const int ibResendInvite = 2131099798;
+			
+			// aapt resource value: 0x7f060097
+			public const int ibSave = 2131099799;
+			
+			// aapt resource value: 0x7f060098
+			public const int imgBtnCompleted = 2131099800;
+			
+			// aapt resource value: 0x7f060099
+			public const int imgBtnTaskComp = 2131099801;
+			
+			// aapt resource value: 0x7f06009a
+			public const int infoBtn2 = 2131099802;
+			
+			// aapt resource value: 0x7f06009b
+			public const int lblPartnersTitle = 2131099803;
+			
+			// aapt resource value: 0x7f06009c
+			public const int listView = 2131099804;
+			
+			// aapt resource value: 0x7f06009d
+			public const int Lname = 2131099805;
+			
+			// aapt resource value: 0x7f06009e
+			public const int lstViewResult = 2131099806;
+			
+			// aapt resource value: 0x7f06009f
+			public const int lstViewVideos = 2131099807;
+			
+			// aapt resource value: 0x7f0600a0
+			public const int lvDailyTasks = 2131099808;
+			
+			// aapt resource value: 0x7f0600a1
+			public const int mainRelative = 2131099809;
+			
+			// aapt resource value: 0x7f0600a2
+			public const int p_scroll = 2131099810;
+			
+			// aapt resource value: 0x7f0600a3
+			public const int pEmail = 2131099811;
+			
+			// aapt resource value: 0x7f0600a4
+			public const int pName = 2131099812;
+			
+			// aapt resource value: 0x7f0600a5
+			public const int Postal = 2131099813;
+			
+			// aapt resource value: 0x7f0600a6
+			public const int pPhone = 2131099814;
+			
+			// aapt resource value: 0x7f0600a7
+			public const int rlCompleted = 2131099815;
+			
+			// aapt resource value: 0x7f0600a8
+			public const int rlMain2 = 2131099816;
+			
+			// aapt resource value: 0x7f0600a9
+			public const int SaveProfile = 2131099817;
+			
+			// aapt resource value: 0x7f0600aa
+			public const int scMain = 2131099818;
+			
+			// aapt resource value: 0x7f0600ab
+			public const int SFname = 2131099819;
+			
+			// aapt resource value: 0x7f0600ac
+			public const int SLname = 2131099820;
+			
+			// aapt resource value: 0x7f0600ad
+			public const int spouseCollapse = 2131099821;
+			
+			// aapt resource value: 0x7f0600ae
+			public const int SpouseExpander = 2131099822;
+			
+			// aapt resource value: 0x7f0600af
+			public const int State = 2131099823;
+			
+			// aapt resource value: 0x7f0600b0
+			public const int textView = 2131099824;
+			
+			// aapt resource value: 0x7f0600b1
+			public const int tggSpouse = 2131099825;
+			
+			// aapt resource value: 0x7f0600b2
+			public const int toggleAccountability = 2131099826;
+			
+			// aapt resource value: 0x7f0600b3
+			public const int toggleAssessment = 2131099827;
+			
+			// aapt resource value: 0x7f0600b4
+			public const int toggleChallenge = 2131099828;
+			
+			// aapt resource value: 0x7f0600b5
+			public const int tvQuestion = 2131099829;
+			
+			// aapt resource value: 0x7f0600b6
+			public const int tvTimerText = 2131099830;
+			
+			// aapt resource value: 0x7f0600b7
+			public const int txtEmail = 2131099831;
+			
+			// aapt resource value: 0x7f0600b8
+			public const int txtFName = 2131099832;
+			
+			// aapt resource value: 0x7f0600b9
+			public const int txtFragPassword = 2131099833;
+			
+			// aapt resource value: 0x7f0600ba
+			public const int txtFragUserName = 2131099834;
+			
+			// aapt resource value: 0x7f0600bb
+			public const int txtLName = 2131099835;
+			
+			// aapt resource value: 0x7f0600bc
+			public const int txtName = 2131099836;
+			
+			// aapt resource value: 0x7f0600bd
+			public const int txtNumber = 2131099837;
+			
+			// aapt resource value: 0x7f0600be
+			public const int txtPass = 2131099838;
+			
+			// aapt resource value: 0x7f0600bf
+			public const int txtTitle = 2131099839;
+			
+			// aapt resource value: 0x7f0600c0
+			public const int txtUName = 2131099840;
+			
+			// aapt resource value: 0x7f0600c1
+			public const int txtUsername = 2131099841;
+			
+			// aapt resource value: 0x7f0600c2
+			public const int webTestResults = 2131099842;
+			
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -652,6 +893,51 @@ namespace CALLEREX
 			
 			// aapt resource value: 0x7f030019
 			public const int TestRules = 2130903065;
+			
+			// aapt resource value: 0x7f03001a
+			public const int AddPartnerPage = 2130903066;
+			
+			// aapt resource value: 0x7f03001b
+			public const int FreePreChallengeSignup = 2130903067;
+			
+			// aapt resource value: 0x7f03001c
+			public const int IntroVideosList = 2130903068;
+			
+			// aapt resource value: 0x7f03001d
+			public const int IntroVideosListItem = 2130903069;
+			
+			// aapt resource value: 0x7f03001e
+			public const int PartnerList = 2130903070;
+			
+			// aapt resource value: 0x7f03001f
+			public const int Partners_Expanded = 2130903071;
+			
+			// aapt resource value: 0x7f030020
+			public const int SettingsPage = 2130903072;
+			
+			// aapt resource value: 0x7f030021
+			public const int TaskRow = 2130903073;
+			
+			// aapt resource value: 0x7f030022
+			public const int TestCompletePage = 2130903074;
+			
+			// aapt resource value: 0x7f030023
+			public const int TestQuestionPage = 2130903075;
+			
+			// aapt resource value: 0x7f030024
+			public const int TestResultsListItem = 2130903076;
+			
+			// aapt resource value: 0x7f030025
+			public const int TestResultsPage = 2130903077;
+			
+			// aapt resource value: 0x7f030026
+			public const int TestResultsViewPage = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int TestRulesPage = 2130903079;
+			
+			// aapt resource value: 0x7f030028
+			public const int VideoListPage = 2130903080;
 			
 			static Layout()
 			{
