@@ -66,7 +66,7 @@ namespace CALLEREX
 		/// <summary>
 		/// With no currentPage, no auth check runs and BackView becomes null.
 		/// </summary>
-		public static void animatePageChange(Activity context, Fragment newPage, Fragment currentPage, bool isAuthRequired, bool isAnimated)
+		public static void animatePageChange(Activity context, Fragment newPage, Fragment currentPage = null, bool isAuthRequired = false, bool isAnimated = false)
 		{
 			if (currentPage != null)
 			{
