@@ -173,7 +173,7 @@ namespace Android.App
 
 		public void Hide() => phone.Dialogs.Remove(this);
 
-		internal virtual string Describe() => "[dialog] " + title + ": " + message;
+		internal virtual string Describe() => "[dialog] " + (string.IsNullOrEmpty(title) ? "" : title + ": ") + message;
 	}
 
 	public class AlertDialog : Dialog

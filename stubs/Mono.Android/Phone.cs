@@ -182,6 +182,7 @@ namespace Android
 		{
 			if (Crash != null)
 				throw new AppCrashedException(Crash);
+			var outside = BusyWorkers();
 			T result = default;
 			Exception refused = null;
 			var done = new ManualResetEventSlim();
@@ -192,7 +193,7 @@ namespace Android
 				finally { done.Set(); }
 			});
 			while (!done.Wait(50) && Crash == null && !stopped) { }
-			Settle();
+			Settle(outside);
 			if (Crash != null)
 				throw new AppCrashedException(Crash);
 			if (refused != null)
@@ -202,16 +203,23 @@ namespace Android
 
 		void Do(Action touch) => Do(() => { touch(); return 0; });
 
-		/// <summary>Works until the main thread, its queue and the thread pool have been quiet for a moment.</summary>
-		void Settle()
+		static int BusyWorkers()
 		{
-			var self = Thread.CurrentThread.IsThreadPoolThread ? 1 : 0;
+			ThreadPool.GetAvailableThreads(out var available, out _);
+			ThreadPool.GetMaxThreads(out var max, out _);
+			return max - available;
+		}
+
+		/// <summary>
+		/// Works until the main thread, its queue and the thread pool have been quiet for a moment;
+		/// outside is the number of pool threads that were busy with others' work before the touch.
+		/// </summary>
+		void Settle(int outside)
+		{
 			var until = clock.ElapsedMilliseconds + 30000;
 			while (clock.ElapsedMilliseconds < until && Crash == null)
 			{
-				ThreadPool.GetAvailableThreads(out var available, out _);
-				ThreadPool.GetMaxThreads(out var max, out _);
-				var idle = queue.Count == 0 && !busy && ThreadPool.PendingWorkItemCount == 0 && max - available <= self;
+				var idle = queue.Count == 0 && !busy && ThreadPool.PendingWorkItemCount == 0 && BusyWorkers() <= outside;
 				if (!idle)
 					lastActivity = clock.ElapsedMilliseconds;
 				else if (clock.ElapsedMilliseconds - lastActivity >= 250)

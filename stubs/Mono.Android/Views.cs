@@ -79,10 +79,12 @@ namespace Android.Views
 		{
 			if (this is ViewGroup)
 				return null;
-			return State(GetType().Name + " " + Phone().IdName(Id));
+			return State(Label());
 		}
 
-		protected string State(string line) => line.TrimEnd() + (Enabled ? "" : " (disabled)");
+		internal string Label() => (GetType().Name + " " + Phone().IdName(Id)).TrimEnd();
+
+		protected string State(string line) => line + (Enabled ? "" : " (disabled)");
 	}
 
 	public class ViewGroup : View

@@ -36,7 +36,7 @@ namespace Android.Widget
 
 		public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = tf;
 
-		internal override string Describe() => State(GetType().Name + " " + Phone().IdName(Id) + " \"" + Text + "\"");
+		internal override string Describe() => State(Label() + " \"" + Text + "\"");
 	}
 
 	public class EditText : TextView
@@ -72,7 +72,7 @@ namespace Android.Widget
 			base.PerformClick();
 		}
 
-		internal override string Describe() => State(GetType().Name + " " + Phone().IdName(Id) + (Checked ? " on" : " off"));
+		internal override string Describe() => State(Label() + (Checked ? " on" : " off"));
 
 		public class CheckedChangeEventArgs : EventArgs
 		{
@@ -240,7 +240,7 @@ namespace Android.Widget
 
 		internal virtual bool Marked(int position) => false;
 
-		internal override string Describe() => GetType().Name + " " + Phone().IdName(Id);
+		internal override string Describe() => Label();
 
 		public class ItemClickEventArgs : EventArgs
 		{
