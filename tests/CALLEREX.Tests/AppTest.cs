@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android;
+using CALLEREX.callerexWeb;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CALLEREX.Tests
+{
+	/// <summary>The app on the phone, on a fresh storage folder and service data file.</summary>
+	public abstract class AppTest
+	{
+		protected readonly string Storage = Path.Combine(Path.GetTempPath(), "callerex-tests", Guid.NewGuid().ToString());
+		protected Phone Phone;
+
+		protected AppTest()
+		{
+			Environment.SetEnvironmentVariable("CALLEREX_SERVER_DATA", Path.Combine(Storage, "server.xml"));
+			Restart();
+		}
+
+		protected void Restart() => Phone = Phone.Start(typeof(AppSettings).Assembly, Path.Combine(Storage, "phone"));
+
+		protected string Screen() => Phone.Screen();
+
+		/// <summary>An account made on the service for this device, then the app started anew.</summary>
+		protected void SignedUp()
+		{
+			Assert.True(new Mobile().StartPreChallenge(Helpers.DeviceId, "and", "annl", "secret1", "Ann", "Lee", "ann@example.com", 22));
+			Restart();
+		}
+
+		/// <summary>Opens the menu and picks the row with that label.</summary>
+		protected void Menu(string label)
+		{
+			Phone.Tap("imgBtnMore");
+			var rows = Screen().Split('\n').SkipWhile(l => l != "ListView MenuListView").Skip(1).TakeWhile(l => l.StartsWith("  ")).ToList();
+			Phone.Pick("MenuListView", rows.FindIndex(r => r.EndsWith("\"" + label + "\"")));
+		}
+	}
+}
