@@ -99,9 +99,9 @@ namespace Android
 				}
 				catch (Exception e)
 				{
-					Crash = e;
 					Console.Error.WriteLine("FATAL EXCEPTION: main");
 					Console.Error.WriteLine(e);
+					Crash = e;
 				}
 				finally
 				{
