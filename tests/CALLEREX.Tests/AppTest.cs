@@ -26,9 +26,9 @@ namespace CALLEREX.Tests
 		protected string Screen() => Phone.Screen();
 
 		/// <summary>An account made on the service for this device, then the app started anew.</summary>
-		protected void SignedUp()
+		protected void SignedUp(string username = "annl")
 		{
-			Assert.True(new Mobile().StartPreChallenge(Helpers.DeviceId, "and", "annl", "secret1", "Ann", "Lee", "ann@example.com", 22));
+			Assert.True(new Mobile().StartPreChallenge(Helpers.DeviceId, "and", username, "secret1", "Ann", "Lee", "ann@example.com", 22));
 			Restart();
 		}
 

@@ -116,7 +116,7 @@ namespace CALLEREX.Tests
 
 			Phone.Tap("tggSpouse");
 			Assert.Contains("TextView txtUsername \"Bob Lee\"", Screen());
-			Assert.True(AppSettings.TestCache != null);
+			Assert.Equal(Service.StartTest(Helpers.DeviceId, true).TestInstanceID, AppSettings.TestCache.TestInstanceID);
 			Restart();
 			Menu("Settings");
 			Assert.Contains("ToggleButton tggSpouse on", Screen());
@@ -124,6 +124,7 @@ namespace CALLEREX.Tests
 			Phone.Tap("btnSignout");
 			Assert.Equal(-1, Service.Login(Helpers.DeviceId, "and", "", ""));
 			Assert.Contains("ImageButton imgBtnLoginHDR", Screen());
+			Assert.Contains("TextView text \"Free Pre-Challenge Sign Up\"", Screen());
 		}
 
 		[Fact]
