@@ -39,6 +39,7 @@ namespace Android
 
 		internal readonly Assembly App;
 		internal readonly string AppDir;
+		readonly Type resource;
 		internal readonly List<Activity> Activities = new List<Activity>();
 		internal readonly List<Dialog> Dialogs = new List<Dialog>();
 
@@ -52,6 +53,7 @@ namespace Android
 		{
 			App = app;
 			AppDir = Path.GetDirectoryName(app.Location);
+			resource = app.GetTypes().First(t => t.Name == "Resource" && t.DeclaringType == null);
 			mainThread = new Thread(Loop) { IsBackground = true, Name = "main" };
 			mainThread.Start();
 		}
@@ -150,12 +152,13 @@ namespace Android
 
 		// Resources: the app's R class and the files beside its assembly.
 		Type ResourceClass(string kind) =>
-			App.GetTypes().First(t => t.Name == "Resource" && t.DeclaringType == null).GetNestedType(kind)
-			?? throw new InvalidOperationException("the app has no Resource." + kind);
+			resource.GetNestedType(kind) ?? throw new InvalidOperationException("the app has no Resource." + kind);
+
+		string FindName(string kind, int id) =>
+			ResourceClass(kind).GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue() == id)?.Name;
 
 		internal string ResourceName(string kind, int id) =>
-			ResourceClass(kind).GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue() == id)?.Name
-			?? throw new Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x"));
+			FindName(kind, id) ?? throw new Content.Res.Resources.NotFoundException("Resource ID #0x" + id.ToString("x"));
 
 		internal int ResourceId(string kind, string name) =>
 			(int?)ResourceClass(kind).GetField(name)?.GetRawConstantValue()
@@ -173,7 +176,7 @@ namespace Android
 		{
 			if (id == 0)
 				return null;
-			return ResourceClass("Id").GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue() == id)?.Name ?? id.ToString();
+			return FindName("Id", id) ?? id.ToString();
 		}
 
 		// The touch API.
