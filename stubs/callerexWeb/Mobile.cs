@@ -21,15 +21,18 @@ namespace CALLEREX.callerexWeb
 				file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "callerex-server.xml");
 		}
 
-		T Serve<T>(Func<ServerData, T> call)
+		/// <summary>A call that may change the data, which is stored again after it.</summary>
+		T Serve<T>(Func<ServerData, T> call) => Read(data =>
+		{
+			var result = call(data);
+			data.Save(file);
+			return result;
+		});
+
+		T Read<T>(Func<ServerData, T> call)
 		{
 			lock (Gate)
-			{
-				var data = ServerData.Load(file);
-				var result = call(data);
-				data.Save(file);
-				return result;
-			}
+				return call(ServerData.Load(file));
 		}
 
 		/// <summary>What arrives over the wire is the client's copy, not its object.</summary>
@@ -86,7 +89,7 @@ namespace CALLEREX.callerexWeb
 		});
 
 		/// <summary>The challenge day, 1 on the start day; -1 when signed out or past the challenge.</summary>
-		public int GetCurrentDay(string deviceId) => Serve(data =>
+		public int GetCurrentDay(string deviceId) => Read(data =>
 		{
 			var account = SignedIn(data, deviceId);
 			if (account == null)
@@ -95,7 +98,7 @@ namespace CALLEREX.callerexWeb
 			return day <= ServerData.ChallengeDays ? day : -1;
 		});
 
-		public IMobileCALLEREXProfile GetProfile(string deviceId) => Serve(data => SignedIn(data, deviceId)?.Profile);
+		public IMobileCALLEREXProfile GetProfile(string deviceId) => Read(data => SignedIn(data, deviceId)?.Profile);
 
 		public IMobileCALLEREXProfile UpdateProfile(string deviceId, IMobileCALLEREXProfile profile) => Serve(data =>
 		{
@@ -114,7 +117,7 @@ namespace CALLEREX.callerexWeb
 		public IMobileCALLEREXVideo[] GetVideos(string deviceId) => Received(ServerData.Videos);
 
 		/// <summary>One task a challenge day, with the member's or the spouse's completion date.</summary>
-		public IMobileCALLEREXTask[] GetTasks(string deviceId, bool isSpouse) => Serve(data =>
+		public IMobileCALLEREXTask[] GetTasks(string deviceId, bool isSpouse) => Read(data =>
 		{
 			var account = SignedIn(data, deviceId);
 			if (account == null)
@@ -138,7 +141,7 @@ namespace CALLEREX.callerexWeb
 			return true;
 		});
 
-		public IMobileCALLEREXPartner[] GetPartners(string deviceId, bool isSpouse) => Serve(data =>
+		public IMobileCALLEREXPartner[] GetPartners(string deviceId, bool isSpouse) => Read(data =>
 			SignedIn(data, deviceId)?.Partners.ToArray() ?? new IMobileCALLEREXPartner[0]);
 
 		/// <summary>
@@ -243,11 +246,11 @@ namespace CALLEREX.callerexWeb
 			return stored;
 		});
 
-		public IMobileCALLEREXTestInstance[] GetCompletedTests(string deviceId, bool isSpouse) => Serve(data =>
+		public IMobileCALLEREXTestInstance[] GetCompletedTests(string deviceId, bool isSpouse) => Read(data =>
 			SignedIn(data, deviceId)?.Tests.Where(t => t.IsSpouse == isSpouse && t.Test.CompletedDate != null)
 				.Select(t => t.Test).OrderBy(t => t.CompletedDate).ToArray() ?? new IMobileCALLEREXTestInstance[0]);
 
-		public IMobileCALLEREXTestInstance GetTest(int testId) => Serve(data =>
+		public IMobileCALLEREXTestInstance GetTest(int testId) => Read(data =>
 			data.Accounts.SelectMany(a => a.Tests).FirstOrDefault(t => t.Test.TestInstanceID == testId)?.Test);
 	}
 }
