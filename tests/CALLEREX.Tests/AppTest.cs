@@ -21,6 +21,8 @@ namespace CALLEREX.Tests
 			Restart();
 		}
 
+		protected static Mobile Service => new Mobile();
+
 		protected void Restart() => Phone = Phone.Start(typeof(AppSettings).Assembly, Path.Combine(Storage, "phone"));
 
 		protected string Screen() => Phone.Screen();
@@ -28,8 +30,24 @@ namespace CALLEREX.Tests
 		/// <summary>An account made on the service for this device, then the app started anew.</summary>
 		protected void SignedUp(string username = "annl")
 		{
-			Assert.True(new Mobile().StartPreChallenge(Helpers.DeviceId, "and", username, "secret1", "Ann", "Lee", "ann@example.com", 22));
+			Assert.True(Service.StartPreChallenge(Helpers.DeviceId, "and", username, "secret1", "Ann", "Lee", "ann@example.com", 22));
 			Restart();
+		}
+
+		/// <summary>A partner added on the service for the signed-in account.</summary>
+		protected static IMobileCALLEREXPartner PartnerOnService(string name, string email = null, string phone = null) =>
+			Service.UpdatePartner(Helpers.DeviceId, new IMobileCALLEREXPartner { PartnerID = -1, PartnerIDSpecified = true, Name = name, Email = email, Phone = phone });
+
+		/// <summary>Opens the sign-up page and submits a valid form.</summary>
+		protected void SubmitSignUpForm()
+		{
+			Menu("Free Pre-Challenge Sign Up");
+			Phone.Type("txtFName", "Ann");
+			Phone.Type("txtLName", "Lee");
+			Phone.Type("txtEmail", "ann@example.com");
+			Phone.Type("txtUName", "annl");
+			Phone.Type("txtPass", "secret1");
+			Phone.Tap("imgBtnSubmit");
 		}
 
 		/// <summary>Opens the menu and picks the row with that label.</summary>

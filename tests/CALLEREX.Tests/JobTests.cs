@@ -10,8 +10,6 @@ namespace CALLEREX.Tests
 	/// <summary>One test a job, driving the app as the launcher does.</summary>
 	public class JobTests : AppTest
 	{
-		static Mobile Service => new Mobile();
-
 		[Fact]
 		public void StartShowsHomeWithTheSignUpRowOnlyWhileSignedOut()
 		{
@@ -62,13 +60,7 @@ namespace CALLEREX.Tests
 		[Fact]
 		public void SignUpCreatesTheAccountSignsInAndOpensTheLandingPage()
 		{
-			Menu("Free Pre-Challenge Sign Up");
-			Phone.Type("txtFName", "Ann");
-			Phone.Type("txtLName", "Lee");
-			Phone.Type("txtEmail", "ann@example.com");
-			Phone.Type("txtUName", "annl");
-			Phone.Type("txtPass", "secret1");
-			Phone.Tap("imgBtnSubmit");
+			SubmitSignUpForm();
 
 			Assert.Contains("txtWelcome", Screen());
 			Assert.True(Service.Login(Helpers.DeviceId, "and", "", "") > -1);
@@ -169,7 +161,7 @@ namespace CALLEREX.Tests
 		public void ManagePartnersSavesRolesWithInvitationsResendsEditsAndDeletes()
 		{
 			SignedUp();
-			Service.UpdatePartner(Helpers.DeviceId, new IMobileCALLEREXPartner { PartnerID = -1, PartnerIDSpecified = true, Name = "Carl", Email = "carl@example.com", Phone = "555-0100" });
+			PartnerOnService("Carl", "carl@example.com", "555-0100");
 			Menu("Manage CALLEREX Partners");
 			Phone.Tap("infoBtn2");
 			Assert.Contains("[dialog] Partners: Your CALLEREX Partners", Screen());
@@ -277,7 +269,7 @@ namespace CALLEREX.Tests
 		public void BackReturnsToThePageBeforeAndOnTheLandingPageAsksToExit()
 		{
 			SignedUp();
-			Service.UpdatePartner(Helpers.DeviceId, new IMobileCALLEREXPartner { PartnerID = -1, PartnerIDSpecified = true, Name = "Carl" });
+			PartnerOnService("Carl");
 			Phone.Tap("btnPartners");
 			Phone.Pick("listView", 0);
 			Phone.Back();

@@ -31,31 +31,25 @@ namespace CALLEREX.Tests
 				Phone.Press("OK");
 				Phone.Type(field, valid);
 			}
-			Assert.Equal(-1, new Mobile().Login(Helpers.DeviceId, "and", "", ""));
+			Assert.Equal(-1, Service.Login(Helpers.DeviceId, "and", "", ""));
 			Phone.Tap("imgBtnSubmit");
-			Assert.True(new Mobile().Login(Helpers.DeviceId, "and", "", "") > -1);
+			Assert.True(Service.Login(Helpers.DeviceId, "and", "", "") > -1);
 		}
 
 		[Fact]
 		public void ServiceRefusalsShowTheirErrorAlerts()
 		{
-			Assert.True(new Mobile().StartPreChallenge("another device", "and", "annl", "secret1", "Ann", "Lee", "ann@example.com", 22));
-			Menu("Free Pre-Challenge Sign Up");
-			Phone.Type("txtFName", "Ann");
-			Phone.Type("txtLName", "Lee");
-			Phone.Type("txtEmail", "ann@example.com");
-			Phone.Type("txtUName", "annl");
-			Phone.Type("txtPass", "secret1");
-			Phone.Tap("imgBtnSubmit");
+			Assert.True(Service.StartPreChallenge("another device", "and", "annl", "secret1", "Ann", "Lee", "ann@example.com", 22));
+			SubmitSignUpForm();
 			Assert.Contains("[dialog] Error: There was an error starting your pre challenge", Screen());
 			Phone.Press("OK");
 
 			SignedUp("bob");
-			var partner = new Mobile().UpdatePartner(Helpers.DeviceId, new IMobileCALLEREXPartner { PartnerID = -1, PartnerIDSpecified = true, Name = "Carl" });
+			var partner = PartnerOnService("Carl");
 			Phone.Tap("btnPartners");
 			Phone.Pick("listView", 0);
 			Phone.Tap("ibEdit");
-			new Mobile().DeletePartner(Helpers.DeviceId, partner);
+			Service.DeletePartner(Helpers.DeviceId, partner);
 			Phone.Tap("btnSubmit");
 			Assert.Contains("[dialog] Error: There was an error adding the accountability partner", Screen());
 		}
@@ -64,7 +58,7 @@ namespace CALLEREX.Tests
 		public void ARoleToggledBackLeavesNothingToSave()
 		{
 			SignedUp();
-			new Mobile().UpdatePartner(Helpers.DeviceId, new IMobileCALLEREXPartner { PartnerID = -1, PartnerIDSpecified = true, Name = "Carl" });
+			PartnerOnService("Carl");
 			Phone.Tap("btnPartners");
 			Phone.Pick("listView", 0);
 			Phone.Tap("toggleChallenge");
@@ -74,7 +68,7 @@ namespace CALLEREX.Tests
 			Assert.Contains("ImageButton ibSave (disabled)", Screen());
 			Phone.Tap("ibSave");
 			Assert.DoesNotContain("[dialog]", Screen());
-			Assert.False(new Mobile().GetPartners(Helpers.DeviceId, false).Single().IsChallenge);
+			Assert.False(Service.GetPartners(Helpers.DeviceId, false).Single().IsChallenge);
 		}
 
 		static IMobileCALLEREXTestInstance TestWithAnswers(params int[] answers) => new IMobileCALLEREXTestInstance
