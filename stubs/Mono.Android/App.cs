@@ -173,6 +173,8 @@ namespace Android.App
 
 		public void Hide() => phone.Dialogs.Remove(this);
 
+		public void Dismiss() => Hide();
+
 		internal virtual string Describe() => "[dialog] " + (string.IsNullOrEmpty(title) ? "" : title + ": ") + message;
 	}
 

@@ -109,12 +109,13 @@ namespace CALLEREX.callerexWeb
 			return account.Profile;
 		});
 
-		public IMobileCALLEREXListItem[] ListCountries() => Received(ServerData.Countries);
+		// The service's own content is answered, like every call, only while its data can be read.
+		public IMobileCALLEREXListItem[] ListCountries() => Read(data => Received(ServerData.Countries));
 
-		public IMobileCALLEREXListItem[] ListRegions(string country) =>
-			Received(ServerData.Regions.TryGetValue(country ?? "", out var regions) ? regions : new IMobileCALLEREXListItem[0]);
+		public IMobileCALLEREXListItem[] ListRegions(string country) => Read(data =>
+			Received(ServerData.Regions.TryGetValue(country ?? "", out var regions) ? regions : new IMobileCALLEREXListItem[0]));
 
-		public IMobileCALLEREXVideo[] GetVideos(string deviceId) => Received(ServerData.Videos);
+		public IMobileCALLEREXVideo[] GetVideos(string deviceId) => Read(data => Received(ServerData.Videos));
 
 		/// <summary>One task a challenge day, with the member's or the spouse's completion date.</summary>
 		public IMobileCALLEREXTask[] GetTasks(string deviceId, bool isSpouse) => Read(data =>
