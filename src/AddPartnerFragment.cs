@@ -104,15 +104,23 @@ namespace CALLEREX
 			var pd = Android.App.ProgressDialog.Show(this.Activity, "Please Wait", "Updating Partner");
 			pd.Show();
 					// The service call runs off the UI thread; the dialog and navigation have to
-					// go back through RunOnUiThread.
+					// go back through RunOnUiThread. A call that fails shows the error alert.
 					ThreadPool.QueueUserWorkItem((state =>
 					{
-						this._partner =  CALLEREXFunctions.updatePartners(_partner);
+						bool failed = false;
+						try
+						{
+							this._partner =  CALLEREXFunctions.updatePartners(_partner);
+						}
+						catch
+						{
+							failed = true;
+						}
 
 						this.Activity.RunOnUiThread(() => {
-							pd.Hide();
+							pd.Dismiss();
 							// A PartnerID of -1 or lower from the service is read as failure.
-							if(_partner.PartnerID>-1)
+							if(!failed && _partner.PartnerID>-1)
 								{
 									Helpers.animatePageChange(this.Activity, new PartnersExpandedFragment(_partner), new PartnersFragment(), false, true);
 				
@@ -147,10 +155,17 @@ namespace CALLEREX
 			pd.Show();
 			ThreadPool.QueueUserWorkItem((state =>
 				{
-					part = CALLEREXFunctions.addPartners(part);
+					// A call that fails leaves the partner unsent, with its ID of -1.
+					try
+					{
+						part = CALLEREXFunctions.addPartners(part);
+					}
+					catch
+					{
+					}
 
 					this.Activity.RunOnUiThread(() => {
-						pd.Hide();
+						pd.Dismiss();
 						// The server gives back the saved partner; an ID that is still -1 means
 						// nothing was added.
 						if(part.PartnerID>-1)

@@ -36,25 +36,33 @@ namespace CALLEREX
             }
             #endregion
             Helpers.ShowLoader("daily tasks.");
+            // The activity is kept here, as the fragment loses it if the user leaves the page
+            // before the work item finishes.
+            var activity = this.Activity;
             ThreadPool.QueueUserWorkItem(state =>
             {
-                // Views are read from a pool thread, and rlMain2 must be in the container or
-                // scMain will be null.
-                var scMain = container.FindViewById<RelativeLayout>(Resource.Id.rlMain2);
-                _view.SetMinimumHeight(scMain.Height);
-
                 #region Handles page authentication
-                Helpers.pageAuthentication(Tools.GetDeclaredType<DailyTasksFragment>(new DailyTasksFragment()), this.Activity.FragmentManager);
+                Helpers.pageAuthentication(Tools.GetDeclaredType<DailyTasksFragment>(new DailyTasksFragment()), activity.FragmentManager);
                 #endregion
 
                 // The adapter constructor calls the server, which is why it is built off the UI
-                // thread.
-                listAdapter = new TaskListViewAdapter(this.Activity);
-
-                // Setting the adapter and hiding the loader both touch views, so they must run on
-                // the UI thread.
-                this.Activity.RunOnUiThread(() =>
+                // thread. A call that fails leaves it null.
+                try
                 {
+                    listAdapter = new TaskListViewAdapter(activity);
+                }
+                catch
+                {
+                }
+
+                // Sizing the views, setting the adapter and hiding the loader all touch views, so
+                // they must run on the UI thread.
+                activity.RunOnUiThread(() =>
+                {
+                    // rlMain2 must be in the container or scMain will be null.
+                    var scMain = container.FindViewById<RelativeLayout>(Resource.Id.rlMain2);
+                    _view.SetMinimumHeight(scMain.Height);
+
                     //find controls
                     var lvTasks = _view.FindViewById<ListView>(Resource.Id.lvDailyTasks);
 
@@ -62,6 +70,8 @@ namespace CALLEREX
                     lvTasks.Adapter = listAdapter;
 
                     Helpers.HideLoader();
+                    if (listAdapter == null)
+                        Helpers.ShowAlert("Error", "There was an error loading the daily tasks, please try again", "OK", activity);
                 });
             });
 

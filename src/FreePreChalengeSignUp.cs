@@ -117,13 +117,19 @@ namespace CALLEREX
 				var mobile = new CALLEREX.callerexWeb.Mobile();
 
 				// The field values are read from a pool thread. 22 is a fixed argument whose
-				// meaning is not explained here.
-				bool success = mobile.StartPreChallenge(Helpers.DeviceId, "and", uName.Text, pass.Text, fName.Text, lName.Text, email.Text, 22);
+				// meaning is not explained here. A call that fails counts as no success.
+				bool success = false;
+				try
+				{
+					success = mobile.StartPreChallenge(Helpers.DeviceId, "and", uName.Text, pass.Text, fName.Text, lName.Text, email.Text, 22);
+				}
+				catch
+				{
+				}
 
 				this.Activity.RunOnUiThread(() =>
 				{
-					// Hide keeps the dialog object instead of dismissing it.
-					pd.Hide();
+					pd.Dismiss();
 
 					if (success)
 					{

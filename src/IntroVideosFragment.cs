@@ -32,15 +32,20 @@ namespace CALLEREX
 				return _view;
 			}
 			_view = inflater.Inflate (Resource.Layout.VideoListPage, container, false);
-			// The adapter loads its list in its constructor, and that constructor runs on the UI
-			// thread here, so the fetch blocks the UI until it returns.
+			// The adapter loads its list in its constructor, so it is built in the work item, off
+			// the UI thread; a fetch that fails leaves it null. The activity is kept here, as the
+			// fragment loses it if the user leaves the page first.
+			var activity = this.Activity;
 			ThreadPool.QueueUserWorkItem (state => {
-				this.Activity.RunOnUiThread(() => {
+				try {
+					listAdapter = new IntroVideoListViewAdapter(activity);
+				} catch {
+				}
+				activity.RunOnUiThread(() => {
 					// Min heights are copied from the host container so the list fills the page.
 					RelativeLayout scMain = container.FindViewById<RelativeLayout>(Resource.Id.scMain);
 					_view.SetMinimumHeight(scMain.Height);
 					
-					listAdapter = new IntroVideoListViewAdapter(this.Activity);
 					var vList = _view.FindViewById<ListView> (Resource.Id.lstViewVideos);
 					vList.SetMinimumHeight(scMain.Height);
 					vList.Adapter = listAdapter;
@@ -56,6 +61,8 @@ namespace CALLEREX
 						this.StartActivity(intent);	
 					};
 					Helpers.HideLoader();
+					if (listAdapter == null)
+						Helpers.ShowAlert("Error", "There was an error loading the videos, please try again", "OK", activity);
 				});
 			});
 			return _view;

@@ -30,16 +30,26 @@ namespace CALLEREX
 			_view = v;
 
 
+			// The activity is kept here, as the fragment loses it if the user leaves the page
+			// before the work item finishes.
+			var activity = Activity;
 			ThreadPool.QueueUserWorkItem(state =>
 				{
-					// The work item immediately posts back to the UI thread, because reading the
-					// container height and wiring up views must happen there.
-					Activity.RunOnUiThread(() => {
+					// The adapter fetches the partners off the UI thread; a fetch that fails leaves
+					// it null. Reading the container height and wiring up views must happen on the
+					// UI thread.
+					try
+					{
+						listAdapter = new PartnerListViewAdapter(activity);
+					}
+					catch
+					{
+					}
+					activity.RunOnUiThread(() => {
 						// The list is sized to the height of the host's mainRelative, which is
 						// looked up through the container passed to OnCreateView.
 						RelativeLayout rlMain = container.FindViewById<RelativeLayout>(Resource.Id.mainRelative);
 						_view.SetMinimumHeight(rlMain.Height);
-						listAdapter = new PartnerListViewAdapter(Activity);
 
 						ListView listView = _view.FindViewById<ListView>(Resource.Id.listView);
 						listView.SetMinimumHeight(rlMain.Height);
@@ -59,6 +69,8 @@ namespace CALLEREX
 						};
 
 						Helpers.HideLoader();
+						if (listAdapter == null)
+							Helpers.ShowAlert("Error", "There was an error loading the partners, please try again", "OK", activity);
 					});
 				});
 

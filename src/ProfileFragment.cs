@@ -53,6 +53,9 @@ namespace CALLEREX
 
 			Helpers.ShowLoader ("profile");
 
+			// The activity is kept here, as the fragment loses it if the user leaves the page
+			// before the work item finishes.
+			var activity = Activity;
 			ThreadPool.QueueUserWorkItem(state =>
 				{
 					fName = _view.FindViewById<EditText>(Resource.Id.Fname);
@@ -67,9 +70,25 @@ namespace CALLEREX
 					spnCountry = _view.FindViewById<Spinner>(Resource.Id.Country);
 					spnState = _view.FindViewById<Spinner>(Resource.Id.State);
 
-					profile = CALLEREXProfile.getProfile();
-					Activity.RunOnUiThread(() =>
+					// A fetch that fails leaves the profile null.
+					try
+					{
+						profile = CALLEREXProfile.getProfile();
+					}
+					catch
+					{
+					}
+					activity.RunOnUiThread(() =>
 						{
+							// A page the user has left is not filled in.
+							if (Activity == null)
+								return;
+							if (profile == null)
+							{
+								Helpers.HideLoader();
+								Helpers.ShowAlert("Error", "There was an error loading your profile, please try again", "OK", activity);
+								return;
+							}
 							updateForm();
 
 
@@ -167,8 +186,8 @@ namespace CALLEREX
 
 			ProgressDialog pd =  ProgressDialog.Show(Activity, "Please Wait", "Updating Profile");
 
-			// The fields and spinners are read from the worker thread. The dialog is closed only
-			// after UpdateProfile returns, so an exception thrown there leaves the dialog open.
+			// The fields and spinners are read from the worker thread. The dialog is closed once
+			// UpdateProfile returns, or once a service call fails, with an error alert.
 			ThreadPool.QueueUserWorkItem(state =>
 				{
 					profile.FirstName = fName.Text;
@@ -181,16 +200,26 @@ namespace CALLEREX
 					profile.Address2 = add2.Text;
 					profile.PostalCode = postal.Text;
 					profile.Country = Helpers.getCountryList()[spnCountry.SelectedItemPosition].Value;
-					// The state list here is built from the selected country item itself.
-					// loadStateSpinner builds it from CALLEREXFunctions.getCountry of the stored value,
-					// and both must give the same order or the region index will not match.
-					profile.Region = Helpers.getStateList(Helpers.getCountryList()[spnCountry.SelectedItemPosition])[spnState.SelectedItemPosition].Value;
+					bool saved = true;
+					try
+					{
+						// The state list here is built from the selected country item itself.
+						// loadStateSpinner builds it from CALLEREXFunctions.getCountry of the stored value,
+						// and both must give the same order or the region index will not match.
+						profile.Region = Helpers.getStateList(Helpers.getCountryList()[spnCountry.SelectedItemPosition])[spnState.SelectedItemPosition].Value;
 
-					callerexWeb.Mobile web = new callerexWeb.Mobile ();
-					web.UpdateProfile(Helpers.DeviceId, profile);
+						callerexWeb.Mobile web = new callerexWeb.Mobile ();
+						web.UpdateProfile(Helpers.DeviceId, profile);
+					}
+					catch
+					{
+						saved = false;
+					}
 
 					Activity.RunOnUiThread(() => {
-						pd.Hide();
+						pd.Dismiss();
+						if (!saved)
+							Helpers.ShowAlert("Error", "There was an error updating your profile, please try again", "OK", Activity);
 					});
 				});
 		}

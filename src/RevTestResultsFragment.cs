@@ -32,16 +32,20 @@ namespace CALLEREX
 				return _view;
 			}
 
-			// The adapter fetches the completed tests on the UI thread, before the loader is
-			// shown, so the screen waits on the network here.
-			listAdapter = new TestResultsListViewAdapter (this.Activity);
-
 			// Looks up the host container synchronously; its height is read later, once layout has
 			// run.
 			RelativeLayout scMain = container.FindViewById<RelativeLayout> (Resource.Id.scMain);
 			Helpers.ShowLoader ("test results");
+			// The adapter fetches the completed tests in the work item, off the UI thread; a fetch
+			// that fails leaves it null. The activity is kept here, as the fragment loses it if the
+			// user leaves the page first.
+			var activity = this.Activity;
 			ThreadPool.QueueUserWorkItem (state => {
-				this.Activity.RunOnUiThread(() =>
+				try {
+					listAdapter = new TestResultsListViewAdapter (activity);
+				} catch {
+				}
+				activity.RunOnUiThread(() =>
 				{
 					var resultList = _view.FindViewById<ListView> (Resource.Id.lstViewResult);
 					resultList.SetMinimumHeight(scMain.Height);	
@@ -60,6 +64,8 @@ namespace CALLEREX
 						Helpers.animatePageChange(this.Activity, new TestResultsViewFragment(view.ChartUrl), this, false, true);
 					};
 					Helpers.HideLoader();
+					if (listAdapter == null)
+						Helpers.ShowAlert("Error", "There was an error loading the test results, please try again", "OK", activity);
 				});
 			});
 			return _view;

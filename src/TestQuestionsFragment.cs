@@ -218,10 +218,19 @@ namespace CALLEREX
 			Android.App.ProgressDialog pd = Android.App.ProgressDialog.Show(this.Activity, "Please Wait", "Submitting Self-Evaluation Test to servers...");
 			pd.Show ();
 			System.Threading.ThreadPool.QueueUserWorkItem ((state => {
-				Test.submitAnswers ();
+				// A submission that fails shows an error and stays on this page.
+				bool submitted = true;
+				try {
+					Test.submitAnswers ();
+				} catch {
+					submitted = false;
+				}
 				this.Activity.RunOnUiThread (() => {
-					pd.Hide();
-					Helpers.animatePageChange(this.Activity, new TestCompletedFragment(), null, false, false);
+					pd.Dismiss();
+					if (submitted)
+						Helpers.animatePageChange(this.Activity, new TestCompletedFragment(), null, false, false);
+					else
+						Helpers.ShowAlert("Error", "There was an error submitting your test, please try again", "OK", this.Activity);
 
 				});
 			}));		

@@ -38,6 +38,15 @@ namespace CALLEREX.Tests
 		protected static IMobileCALLEREXPartner PartnerOnService(string name, string email = null, string phone = null) =>
 			Service.UpdatePartner(Helpers.DeviceId, new IMobileCALLEREXPartner { PartnerID = -1, PartnerIDSpecified = true, Name = name, Email = email, Phone = phone });
 
+		/// <summary>Makes the touch while every call to the service fails, as with the network down.</summary>
+		protected static void WhileTheServiceFails(Action touch)
+		{
+			var file = Environment.GetEnvironmentVariable("CALLEREX_SERVER_DATA");
+			var data = File.ReadAllBytes(file);
+			File.WriteAllText(file, "down");
+			try { touch(); } finally { File.WriteAllBytes(file, data); }
+		}
+
 		/// <summary>Opens the sign-up page and submits a valid form.</summary>
 		protected void SubmitSignUpForm()
 		{

@@ -37,10 +37,13 @@ namespace CALLEREX.Tests
 		}
 
 		[Fact]
-		public void ServiceRefusalsShowTheirErrorAlerts()
+		public void ServiceRefusalsAndFailuresShowTheirErrorAlerts()
 		{
 			Assert.True(Service.StartPreChallenge("another device", "and", "annl", "secret1", "Ann", "Lee", "ann@example.com", 22));
 			SubmitSignUpForm();
+			Assert.Contains("[dialog] Error: There was an error starting your pre challenge", Screen());
+			Phone.Press("OK");
+			WhileTheServiceFails(() => Phone.Tap("imgBtnSubmit"));
 			Assert.Contains("[dialog] Error: There was an error starting your pre challenge", Screen());
 			Phone.Press("OK");
 
@@ -49,9 +52,40 @@ namespace CALLEREX.Tests
 			Phone.Tap("btnPartners");
 			Phone.Pick("listView", 0);
 			Phone.Tap("ibEdit");
+			WhileTheServiceFails(() => Phone.Tap("btnSubmit"));
+			Assert.Contains("[dialog] Error: There was an error adding the accountability partner", Screen());
+			Phone.Press("OK");
 			Service.DeletePartner(Helpers.DeviceId, partner);
 			Phone.Tap("btnSubmit");
 			Assert.Contains("[dialog] Error: There was an error adding the accountability partner", Screen());
+			Phone.Press("OK");
+
+			Menu("Add CALLEREX Partners");
+			Phone.Type("txtName", "Dana");
+			WhileTheServiceFails(() => Phone.Tap("btnSubmit"));
+			Assert.Contains("[dialog] Error: There was an error adding the accountability partner", Screen());
+			Phone.Press("OK");
+
+			Menu("Take the Self-Assessment Test");
+			Phone.Tap("btnBegin");
+			foreach (var answer in new[] { "btnA1", "btnA2", "btnA3", "btnA4" })
+				Phone.Tap(answer);
+			WhileTheServiceFails(() => Phone.Tap("btnA5"));
+			Assert.Contains("[dialog] Error: There was an error submitting your test, please try again", Screen());
+		}
+
+		[Fact]
+		public void PagesWhoseDataFailsToLoadShowAnErrorInsteadOfTheLoader()
+		{
+			SignedUp();
+			foreach (var (row, data) in new[] { ("Daily Activity Checklist", "the daily tasks"), ("Introductory Videos", "the videos"),
+				("View My Self-Assessment Test Results", "the test results"), ("Manage CALLEREX Partners", "the partners"), ("Profile", "your profile") })
+			{
+				WhileTheServiceFails(() => Menu(row));
+				Assert.Contains("[dialog] Error: There was an error loading " + data + ", please try again", Screen());
+				Assert.DoesNotContain("[progress]", Screen());
+				Phone.Press("OK");
+			}
 		}
 
 		[Fact]
