@@ -68,8 +68,8 @@ namespace CALLEREX
         {
             IMobileCALLEREXTask item = items[position];
 
-            // Recycled views keep the Click handlers added earlier, so each reuse adds one more
-            // handler, and a single tap can mark or open more than one task.
+            // The Click handlers are added once, when the row is inflated; a recycled row keeps
+            // them, and they act on the task the row shows now, whose position is in its tag.
             var view = convertView ?? context.LayoutInflater.Inflate(
                 Resource.Layout.TaskRow,
                 parent,
@@ -83,14 +83,14 @@ namespace CALLEREX
 
 
             txtTaskName.Text = "Day " + item.Day.ToString();
+            view.Tag = position;
 
-            // item is captured for this position; with recycled views, older handlers can still
-            // point at tasks shown before.
-            txtTaskName.Click += (e, q) =>
-            {
-                //navigates to an expanded view of the item
-                Helpers.animatePageChange(context, new DailyTaskExpandedFragment(item), new DailyTasksFragment(), false, false);
-            };
+            if (convertView == null)
+                txtTaskName.Click += (e, q) =>
+                {
+                    //navigates to an expanded view of the item
+                    Helpers.animatePageChange(context, new DailyTaskExpandedFragment(items[(int)view.Tag]), new DailyTasksFragment(), false, false);
+                };
             
 
             // DateTime.MinValue means the task has not been completed.
@@ -104,20 +104,24 @@ namespace CALLEREX
             {
                 rlNotComp.Visibility = ViewStates.Visible;
                 rlCompleted.Visibility = ViewStates.Gone;
+            }
+            // The button is shown only while the row's task is not completed.
+            if (convertView == null)
                 imgBtnTaskComp.Click += (e, q) =>
                 {
+                    var shown = (int)view.Tag;
+                    var task = items[shown];
                     // The server is called on the UI thread, and the row is shown as completed
                     // with the local time whatever the server replies.
-                    CALLEREXFunctions.markTaskCompleted(item);
-                    item.CompletedDate = System.DateTime.Now;
+                    CALLEREXFunctions.markTaskCompleted(task);
+                    task.CompletedDate = System.DateTime.Now;
 
                     rlNotComp.Visibility = ViewStates.Gone;
                     rlCompleted.Visibility = ViewStates.Visible;
                     txtCompletedDate.Text = System.DateTime.Now.ToShortDateString();
 
-                    items[position] = item;
+                    items[shown] = task;
                 };
-            }
 
             return view;
         }

@@ -13,6 +13,8 @@ namespace Java.Lang
 		internal object Value;
 
 		public static implicit operator Object(int value) => new Object { Value = value };
+
+		public static explicit operator int(Object value) => (int)value.Value;
 	}
 }
 

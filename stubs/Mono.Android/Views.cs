@@ -42,6 +42,7 @@ namespace Android.Views
 		public float TranslationX { get; set; }
 		public float TranslationY { get; set; }
 		public int MinimumHeight { get; private set; }
+		public Java.Lang.Object Tag { get; set; }
 
 		/// <summary>No layout pass runs, so a view has no size.</summary>
 		public int Height => 0;
