@@ -54,24 +54,28 @@ namespace CALLEREX
 		}
 		
 		/// <summary>
-		/// The login page is given the current page's declared type, presumably as the page to
-		/// return to.
+		/// The login page is given the current page's type, as the page to return to.
 		/// </summary>
 		public static void pageAuthentication(Fragment curPage, FragmentManager fm)
 		{
 			if (!CALLEREXFunctions.isUserAuthenticated())
-				fm.BeginTransaction().Replace(Resource.Id.svMainContent, new LoginFragment(Tools.GetDeclaredType(curPage)), String.Empty).Commit();
+				fm.BeginTransaction().Replace(Resource.Id.svMainContent, new LoginFragment(curPage.GetType()), String.Empty).Commit();
 		}
 		
 		/// <summary>
-		/// With no currentPage, no auth check runs and BackView becomes null.
+		/// With no currentPage, no auth check runs and BackView becomes null. An auth check that
+		/// finds the user logged out shows the login page instead of the new page.
 		/// </summary>
 		public static void animatePageChange(Activity context, Fragment newPage, Fragment currentPage = null, bool isAuthRequired = false, bool isAnimated = false)
 		{
 			if (currentPage != null)
 			{
 				if (isAuthRequired)
+				{
 					pageAuthentication(currentPage, context.FragmentManager);
+					if (!AppSettings.Authenticated)
+						return;
+				}
 			}
 			
 			// The menu and header are refreshed on every navigation, before the new page is shown.
