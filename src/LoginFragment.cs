@@ -25,6 +25,14 @@ namespace CALLEREX
             _retFragment = redirectOnAuth;
         }
 
+        /// <summary>
+        /// Used when Android recreates the fragment; a login then returns to the landing page.
+        /// </summary>
+        public LoginFragment()
+            : this(typeof(LandingPageFragment))
+        {
+        }
+
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState)
         {
             var view = inflater.Inflate(Resource.Layout.Login, container, false);

@@ -23,6 +23,13 @@ namespace CALLEREX
 			this._resultsURL = resultsURL;
 		}
 
+		/// <summary>
+		/// Used when Android recreates the fragment, which then has no chart to load.
+		/// </summary>
+		public TestResultsViewFragment ()
+		{
+		}
+
 		public override Android.Views.View OnCreateView (Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
 		{
 			_view = inflater.Inflate(Resource.Layout.TestResultsViewPage, container, false);
