@@ -13,13 +13,13 @@ namespace CALLEREX
 		}
 		
 		/// <summary>
-		/// FileMode.Create overwrites any existing file. The stream is not closed if Serialize
+		/// FileMode.Create overwrites any existing file. The stream is closed even if Serialize
 		/// throws.
 		/// </summary>
 		public static void SerializeObject(string filename, object obj)
 		{
 			
-			Stream saveFile = File.Open(filename, FileMode.Create);
+			using Stream saveFile = File.Open(filename, FileMode.Create);
 			BinaryFormatter serializer = new BinaryFormatter();
 			
 			serializer.Serialize(saveFile, obj); 
@@ -28,14 +28,15 @@ namespace CALLEREX
 		}
 		
 		/// <summary>
-		/// Returns null when the file does not exist.
+		/// Returns null when the file does not exist. The stream is closed even if Deserialize
+		/// throws.
 		/// </summary>
 		public static object DeSerializeObject(string filename)
 		{
 			object objectToSerialize = null;
 			if (File.Exists(filename)) {
 				
-				Stream openFileStream = File.Open(filename, FileMode.Open);
+				using Stream openFileStream = File.Open(filename, FileMode.Open);
 				BinaryFormatter deserializer = new BinaryFormatter();
 			
 				objectToSerialize = deserializer.Deserialize(openFileStream);
