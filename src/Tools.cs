@@ -25,8 +25,8 @@ namespace CALLEREX
 		public static bool ValidateEmail(string email)
 		{
 			// The domain must end in 2 to 9 letters, and the local part and labels must begin and
-			// end with a letter or digit.
-			string strRegex = @"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,9})$";
+			// end with a letter or digit; a label may be a single one.
+			string strRegex = @"^([0-9a-zA-Z]([-\.\w]*[0-9a-zA-Z])*@([0-9a-zA-Z]([-\w]*[0-9a-zA-Z])?\.)+[a-zA-Z]{2,9})$";
 
 			return System.Text.RegularExpressions.Regex.IsMatch(email, strRegex);
 		}
