@@ -43,7 +43,7 @@ namespace CALLEREX
 			// _view is still null when it is returned.
 			if (!CALLEREXFunctions.isUserAuthenticated ())
 			{
-				Helpers.animatePageChange (this.Activity, new LoginFragment(new AddPartnerFragment().GetType()), null, false, false);
+				Helpers.animatePageChange (this.Activity, new LoginFragment(typeof(AddPartnerFragment)), null, false, false);
 				Helpers.HideLoader();
 				return _view;
 			}

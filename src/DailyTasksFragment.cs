@@ -30,7 +30,7 @@ namespace CALLEREX
             {
                 // Redirects to login, and after a successful login DailyTasksFragment is created
                 // again.
-                Helpers.animatePageChange(this.Activity, new LoginFragment(Tools.GetDeclaredType<DailyTasksFragment>(new DailyTasksFragment())), null, false, false);
+                Helpers.animatePageChange(this.Activity, new LoginFragment(typeof(DailyTasksFragment)), null, false, false);
                 Helpers.HideLoader();
                 return _view;
             }
@@ -42,7 +42,7 @@ namespace CALLEREX
             ThreadPool.QueueUserWorkItem(state =>
             {
                 #region Handles page authentication
-                Helpers.pageAuthentication(Tools.GetDeclaredType<DailyTasksFragment>(new DailyTasksFragment()), activity.FragmentManager);
+                Helpers.pageAuthentication(typeof(DailyTasksFragment), activity.FragmentManager);
                 #endregion
 
                 // The adapter constructor calls the server, which is why it is built off the UI

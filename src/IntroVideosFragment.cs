@@ -27,7 +27,7 @@ namespace CALLEREX
 			Helpers.ShowLoader("videos");
 			if (!CALLEREXFunctions.isUserAuthenticated ())
 			{
-				Helpers.animatePageChange (this.Activity, new LoginFragment(new IntroVideosFragment().GetType()), null, false, false);
+				Helpers.animatePageChange (this.Activity, new LoginFragment(typeof(IntroVideosFragment)), null, false, false);
 				Helpers.HideLoader();
 				return _view;
 			}

@@ -21,7 +21,7 @@ namespace CALLEREX
 		{
 			Helpers.ShowLoader ("partners");
 			if (CALLEREXFunctions.isUserAuthenticated () == false) {
-				Helpers.animatePageChange (Activity, new LoginFragment (Tools.GetDeclaredType<PartnersFragment> (new PartnersFragment())), null, false, false);
+				Helpers.animatePageChange (Activity, new LoginFragment (typeof(PartnersFragment)), null, false, false);
 				Helpers.HideLoader ();
 				return _view;
 			}

@@ -46,7 +46,7 @@ namespace CALLEREX
 
 			if (CALLEREXFunctions.isUserAuthenticated() == false)
 			{
-				Helpers.animatePageChange(Activity, new LoginFragment (Tools.GetDeclaredType<ProfileFragment> (new ProfileFragment())), null, false, false);
+				Helpers.animatePageChange(Activity, new LoginFragment (typeof(ProfileFragment)), null, false, false);
 				Helpers.HideLoader();
 				return _view;
 			}

@@ -27,7 +27,7 @@ namespace CALLEREX
 			_view = inflater.Inflate(Resource.Layout.TestResultsPage, container, false);
 			if (!CALLEREXFunctions.isUserAuthenticated ())
 			{
-				Helpers.animatePageChange (this.Activity, new LoginFragment (new RevTestResultsFragment ().GetType ()), null, false, false);
+				Helpers.animatePageChange (this.Activity, new LoginFragment (typeof(RevTestResultsFragment)), null, false, false);
 				Helpers.HideLoader();
 				return _view;
 			}

@@ -27,7 +27,7 @@ namespace CALLEREX
 			// The layout is inflated before the login check, so the redirect still returns a view.
 			if (!CALLEREXFunctions.isUserAuthenticated ())
 			{
-				Helpers.animatePageChange (this.Activity, new LoginFragment (new SettingsFragment ().GetType ()), null, false, false);
+				Helpers.animatePageChange (this.Activity, new LoginFragment (typeof(SettingsFragment)), null, false, false);
 				Helpers.HideLoader();
 				return _view;
 			}

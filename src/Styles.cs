@@ -70,7 +70,7 @@ namespace CALLEREX
 			{
 				// The login page is given the landing page type, presumably as the page to return
 				// to after login.
-				Helpers.animatePageChange(this, new LoginFragment(Tools.GetDeclaredType(new LandingPageFragment())), null, false, false);
+				Helpers.animatePageChange(this, new LoginFragment(typeof(LandingPageFragment)), null, false, false);
 			};
 
 			Button menuButton = FindViewById<Button>(Resource.Id.btnMore);
@@ -256,32 +256,20 @@ namespace CALLEREX
 			this.context = context;
 			this.items = new List<MenuItem>();
 
-			IntroVideosFragment iVF = null;
-			// GetDeclaredType on a typed null gives the fragment type without creating an
-			// instance; the menu creates one only when tapped.
-			items.Add(new MenuItem("Introductory Videos", Resource.Drawable.Video, Tools.GetDeclaredType(iVF), Resource.Drawable.MenuCell_Background));
+			items.Add(new MenuItem("Introductory Videos", Resource.Drawable.Video, typeof(IntroVideosFragment), Resource.Drawable.MenuCell_Background));
 
 			if (CALLEREXFunctions.isUserAuthenticated() == false)
 			{
-				FreePreChalengeSignUp fcSu = null;
-				items.Add(new MenuItem("Free Pre-Challenge Sign Up", Resource.Drawable.signPreChal, Tools.GetDeclaredType(fcSu), Resource.Drawable.MenuCell_Background));
+				items.Add(new MenuItem("Free Pre-Challenge Sign Up", Resource.Drawable.signPreChal, typeof(FreePreChalengeSignUp), Resource.Drawable.MenuCell_Background));
 			}
-			TestRulesFragment trF = null;
-			items.Add(new MenuItem("Take the Self-Assessment Test", Resource.Drawable.SelfAssTest, Tools.GetDeclaredType(trF), Resource.Drawable.MenuCell_Background));
-			RevTestResultsFragment testRes = null;
-			items.Add(new MenuItem("View My Self-Assessment Test Results", Resource.Drawable.SelfAssResults, Tools.GetDeclaredType(testRes), Resource.Drawable.MenuCell_Background));
-			AddPartnerFragment addPartner = null;
-			items.Add(new MenuItem("Add CALLEREX Partners", Resource.Drawable.AddPartner, Tools.GetDeclaredType(addPartner), Resource.Drawable.MenuCell_Background));
-			PartnersFragment partners = null;
-			items.Add(new MenuItem("Manage CALLEREX Partners", Resource.Drawable.ManageAccPartners, Tools.GetDeclaredType(partners), Resource.Drawable.MenuCell_Background));
-			ProfileFragment profile = null;
-			items.Add(new MenuItem("Profile", Resource.Drawable.Profile, Tools.GetDeclaredType(profile), Resource.Drawable.MenuCell_Background));
-			DailyTasksFragment dailyTasks = null;
-			items.Add(new MenuItem("Daily Activity Checklist", Resource.Drawable.DailyActCheckList, Tools.GetDeclaredType(dailyTasks), Resource.Drawable.MenuCell_Background));
-			SettingsFragment sf = null;
-			items.Add(new MenuItem("Settings", Resource.Drawable.settings, Tools.GetDeclaredType(sf), Resource.Drawable.MenuCell_Background));
-			LandingPageFragment homePage = null;
-			items.Add(new MenuItem("Home", Resource.Drawable.Home, Tools.GetDeclaredType(homePage), Resource.Drawable.MenuCell_Background));
+			items.Add(new MenuItem("Take the Self-Assessment Test", Resource.Drawable.SelfAssTest, typeof(TestRulesFragment), Resource.Drawable.MenuCell_Background));
+			items.Add(new MenuItem("View My Self-Assessment Test Results", Resource.Drawable.SelfAssResults, typeof(RevTestResultsFragment), Resource.Drawable.MenuCell_Background));
+			items.Add(new MenuItem("Add CALLEREX Partners", Resource.Drawable.AddPartner, typeof(AddPartnerFragment), Resource.Drawable.MenuCell_Background));
+			items.Add(new MenuItem("Manage CALLEREX Partners", Resource.Drawable.ManageAccPartners, typeof(PartnersFragment), Resource.Drawable.MenuCell_Background));
+			items.Add(new MenuItem("Profile", Resource.Drawable.Profile, typeof(ProfileFragment), Resource.Drawable.MenuCell_Background));
+			items.Add(new MenuItem("Daily Activity Checklist", Resource.Drawable.DailyActCheckList, typeof(DailyTasksFragment), Resource.Drawable.MenuCell_Background));
+			items.Add(new MenuItem("Settings", Resource.Drawable.settings, typeof(SettingsFragment), Resource.Drawable.MenuCell_Background));
+			items.Add(new MenuItem("Home", Resource.Drawable.Home, typeof(LandingPageFragment), Resource.Drawable.MenuCell_Background));
 		}
 
 		public void HandleLoginChange()
@@ -290,10 +278,9 @@ namespace CALLEREX
 			{
 				if (pcsuExist() == -1)
 				{
-					FreePreChalengeSignUp fcSu = null;
 					// When re-added after logout, the sign-up row goes to the end of the list, not
 					// second as in the constructor.
-					items.Add(new MenuItem("Free Pre-Challenge Sign Up", Resource.Drawable.signPreChal, Tools.GetDeclaredType(fcSu), Resource.Drawable.MenuCell_Background));
+					items.Add(new MenuItem("Free Pre-Challenge Sign Up", Resource.Drawable.signPreChal, typeof(FreePreChalengeSignUp), Resource.Drawable.MenuCell_Background));
 				}
 			}
 			else if (CALLEREXFunctions.isUserAuthenticated())

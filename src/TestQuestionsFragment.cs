@@ -33,7 +33,7 @@ namespace CALLEREX
 
 		public override Android.Views.View OnCreateView (Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
 		{
-			Helpers.pageAuthentication (new TestQuestionsFragment ().GetType (), this.Activity.FragmentManager);
+			Helpers.pageAuthentication (typeof(TestQuestionsFragment), this.Activity.FragmentManager);
 			_view = inflater.Inflate(Resource.Layout.TestQuestionPage, container, false);
 
 			// Setup is posted back to the UI thread so the loader can be shown first. Buttons are

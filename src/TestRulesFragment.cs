@@ -25,7 +25,7 @@ namespace CALLEREX
 
 			if (!CALLEREXFunctions.isUserAuthenticated ())
 			{
-				Helpers.animatePageChange (this.Activity, new LoginFragment (new TestRulesFragment ().GetType ()), null, false, false);
+				Helpers.animatePageChange (this.Activity, new LoginFragment (typeof(TestRulesFragment)), null, false, false);
 				return _view;
 			}
 
