@@ -63,10 +63,8 @@ namespace CALLEREX
 					Serializer.SerializeObject (tepmpath, tmp);
 				} else
 				{
-					object temp;
-					temp = Serializer.DeSerializeObject (tepmpath);
 					// The stored object must be a bool, or this cast throws.
-					tmp = (bool)temp;
+					tmp = (bool)Serializer.DeSerializeObject (tepmpath);
 				}
 				return tmp;
 			}

@@ -119,12 +119,8 @@ namespace CALLEREX
         /// <returns>list of countries</returns>
         public static CALLEREX.callerexWeb.IMobileCALLEREXListItem[] getCountryList()
         {
-            CALLEREX.callerexWeb.IMobileCALLEREXListItem[] items = null;
-
             var mobile = new CALLEREX.callerexWeb.Mobile();
-            items = mobile.ListCountries();
-
-            return items;
+            return mobile.ListCountries();
         }
 
         /// <summary>
@@ -134,13 +130,9 @@ namespace CALLEREX
         /// <returns>list of regions</returns>
         public static CALLEREX.callerexWeb.IMobileCALLEREXListItem[] getStatesList(CALLEREX.callerexWeb.IMobileCALLEREXListItem country)
         {
-            CALLEREX.callerexWeb.IMobileCALLEREXListItem[] items = null;
-
             var mobile = new CALLEREX.callerexWeb.Mobile();
             // Country must not be null, since its Value is read without a check.
-            items = mobile.ListRegions(country.Value);
-
-            return items;
+            return mobile.ListRegions(country.Value);
         }
 
         public static CALLEREX.callerexWeb.IMobileCALLEREXListItem getCountry(string Country)
@@ -220,18 +212,13 @@ namespace CALLEREX
         {
             var mobile = new CALLEREX.callerexWeb.Mobile();
 
-            var ret = new List<CALLEREX.callerexWeb.IMobileCALLEREXPartner>(mobile.GetPartners(Helpers.DeviceId, AppSettings.isSpouse));
-
-            return ret;
+            return new List<CALLEREX.callerexWeb.IMobileCALLEREXPartner>(mobile.GetPartners(Helpers.DeviceId, AppSettings.isSpouse));
         }
 
         public static CALLEREX.callerexWeb.IMobileCALLEREXPartner updatePartners(CALLEREX.callerexWeb.IMobileCALLEREXPartner Partner)
         {
             var mobile = new CALLEREX.callerexWeb.Mobile();
-            var ret = mobile.UpdatePartner(Helpers.DeviceId, Partner);
-                    
-
-            return ret;
+            return mobile.UpdatePartner(Helpers.DeviceId, Partner);
         }
 
         public static CALLEREX.callerexWeb.IMobileCALLEREXPartner addPartners(CALLEREX.callerexWeb.IMobileCALLEREXPartner Partner)
@@ -239,9 +226,7 @@ namespace CALLEREX
             var mobile = new CALLEREX.callerexWeb.Mobile();
             // This makes the same UpdatePartner call as updatePartners; whether a new partner is
             // added is left to the server.
-            var ret = mobile.UpdatePartner(Helpers.DeviceId, Partner);
-
-            return ret;
+            return mobile.UpdatePartner(Helpers.DeviceId, Partner);
         }
 
         public static List<CALLEREX.callerexWeb.IMobileCALLEREXTestInstance> getListOfCompetedTest()
@@ -249,9 +234,7 @@ namespace CALLEREX
             var mobile = new CALLEREX.callerexWeb.Mobile();
 
             // Returns the tests completed by either the user or the spouse, depending on isSpouse.
-            var ret = new List<CALLEREX.callerexWeb.IMobileCALLEREXTestInstance>(mobile.GetCompletedTests(Helpers.DeviceId, AppSettings.isSpouse));
-
-            return ret;
+            return new List<CALLEREX.callerexWeb.IMobileCALLEREXTestInstance>(mobile.GetCompletedTests(Helpers.DeviceId, AppSettings.isSpouse));
         }
 
     }

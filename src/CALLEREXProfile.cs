@@ -19,22 +19,16 @@ namespace CALLEREX
 			var mobile = new CALLEREX.callerexWeb.Mobile();
 
 			// The profile is looked up by device id only, so the device must already be logged in.
-			var prof = mobile.GetProfile(Helpers.DeviceId);
-
-			return prof;
+			return mobile.GetProfile(Helpers.DeviceId);
 		}
 
 		public static CALLEREX.callerexWeb.IMobileCALLEREXProfile updateProfile(CALLEREX.callerexWeb.IMobileCALLEREXProfile Profile)
 		{
 			var mobile = new CALLEREX.callerexWeb.Mobile();
 
-			CALLEREX.callerexWeb.IMobileCALLEREXProfile ret = null;
-
 			// The object the server returns is handed back as-is; the caller should use it in
 			// place of the one it sent.
-			ret = mobile.UpdateProfile(Helpers.DeviceId, Profile);
-
-			return ret;
+			return mobile.UpdateProfile(Helpers.DeviceId, Profile);
 		}
 
     }

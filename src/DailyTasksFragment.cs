@@ -22,8 +22,7 @@ namespace CALLEREX
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState)
         {
-            var view = inflater.Inflate(Resource.Layout.DailyTasks, container, false);
-            _view = view;
+            _view = inflater.Inflate(Resource.Layout.DailyTasks, container, false);
 
             #region Kills this fragment seamlessly if the user is not logged in
             if (!CALLEREXFunctions.isUserAuthenticated())

@@ -28,8 +28,7 @@ namespace CALLEREX
 
         public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState)
         {
-            var view = inflater.Inflate(Resource.Layout.FreePreChallengeSignup, container, false);
-			_view = view;
+            _view = inflater.Inflate(Resource.Layout.FreePreChallengeSignup, container, false);
 
 			fName = _view.FindViewById<EditText>(Resource.Id.   txtFName);
 			lName = _view.FindViewById<EditText>(Resource.Id.   txtLName);

@@ -26,10 +26,8 @@ namespace CALLEREX
 			get
 			{
 				string docFolder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "DevID");
-				string devId = null;
-				
 				//	try getting the device ID
-				devId = Serializer.DeSerializeObject(docFolder) as string;
+				string devId = Serializer.DeSerializeObject(docFolder) as string;
 
 				//	if the device ID doesn't exist
 				if (devId == null) {

@@ -40,10 +40,9 @@ namespace CALLEREX
 			public override View GetView(int position, View convertView, ViewGroup parent)
 			{
 				var item = items[position];
-				var view = convertView  as LinearLayout;
 				// A recycled row is reused when one is given; a new one is inflated otherwise.
 				// Either way the row must be a LinearLayout or view ends up null.
-				view= (convertView ??
+				var view = (convertView ??
 					context.LayoutInflater.Inflate(Resource.Layout.IntroVideosList, parent, false))as LinearLayout;
 				    
 				TextView txtTitle = view.FindViewById(Resource.Id.txtTitle) as TextView;	
@@ -86,8 +85,7 @@ namespace CALLEREX
 			public override View GetView(int position, View convertView, ViewGroup parent)
 			{
 				var item = items[position];
-				var view = convertView  as LinearLayout;
-				view= (convertView ??
+				var view = (convertView ??
 					context.LayoutInflater.Inflate(Resource.Layout.IntroVideosListItem, parent, false))as LinearLayout;
 				    
 				TextView txtTitle = view.FindViewById(Resource.Id.txtTitle) as TextView;	

@@ -54,8 +54,7 @@ namespace CALLEREX
 			// partner.
 			Helpers.pageAuthentication(Tools.GetDeclaredType<PartnersExpandedFragment>(new PartnersExpandedFragment(_partner)), Activity.FragmentManager);
 
-			Android.Views.View v = inflater.Inflate(Resource.Layout.Partners_Expanded, container, false);
-			_view = v;
+			_view = inflater.Inflate(Resource.Layout.Partners_Expanded, container, false);
 
 			RelativeLayout rlMain = container.FindViewById<RelativeLayout>(Resource.Id.mainRelative);
 			_view.SetMinimumHeight(rlMain.Height);

@@ -26,8 +26,7 @@ namespace CALLEREX
 				return _view;
 			}
 
-			Android.Views.View v = inflater.Inflate(Resource.Layout.Partners, container, false);
-			_view = v;
+			_view = inflater.Inflate(Resource.Layout.Partners, container, false);
 
 
 			// The activity is kept here, as the fragment loses it if the user leaves the page

@@ -41,8 +41,7 @@ namespace CALLEREX
 
 		public override Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
 		{
-			Android.Views.View v = inflater.Inflate(Resource.Layout.Profile, container, false);
-			_view = v;
+			_view = inflater.Inflate(Resource.Layout.Profile, container, false);
 
 			if (CALLEREXFunctions.isUserAuthenticated() == false)
 			{
@@ -181,9 +180,6 @@ namespace CALLEREX
 
 		public void saveForm()
 		{
-			TextView message = new TextView (Activity);
-			message.Text = "Updating Profile";
-
 			ProgressDialog pd =  ProgressDialog.Show(Activity, "Please Wait", "Updating Profile");
 
 			// The fields and spinners are read from the worker thread. The dialog is closed once
@@ -266,19 +262,18 @@ namespace CALLEREX
 			RelativeLayout altEmailExpanderParent = _view.FindViewById<RelativeLayout> (Resource.Id.AltMainSec);
 			RelativeLayout altEmailExpander = _view.FindViewById<RelativeLayout> (Resource.Id.AltExpander);
 			ObjectAnimator altEmailAni;
-			RelativeLayout view = _view.FindViewById<RelativeLayout>(Resource.Id.AltExpander);
 			Button alternateEmailBtn = _view.FindViewById<Button>(Resource.Id.altEmailBtn);
 
 			if (altEShow) {
 				alternateEmailBtn.SetBackgroundResource (Resource.Drawable.arrow_open);
 				altEmailExpander.SetMinimumHeight(altEmailExpander.Height-(115));
 				altEmailExpanderParent.SetMinimumHeight(altEmailExpanderParent.Height-(115));
-				altEmailAni = ObjectAnimator.OfFloat (view, "translationY", 95, 0);
+				altEmailAni = ObjectAnimator.OfFloat (altEmailExpander, "translationY", 95, 0);
 				altEShow = false;
 			} else {
 				altEmailExpander.SetMinimumHeight(altEmailExpander.Height+(115));
 				altEmailExpanderParent.SetMinimumHeight(altEmailExpanderParent.Height+(115));
-				altEmailAni = ObjectAnimator.OfFloat (view, "translationY", 0, 95);
+				altEmailAni = ObjectAnimator.OfFloat (altEmailExpander, "translationY", 0, 95);
 				alternateEmailBtn.SetBackgroundResource(Resource.Drawable.arrow_close);
 				altEShow = true;
 			}

@@ -105,8 +105,7 @@ namespace CALLEREX
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
 			var item = items[position];
-			var view = convertView  as LinearLayout;
-			view= (convertView ??
+			var view = (convertView ??
 				context.LayoutInflater.Inflate(Resource.Layout.TestResultsListItem, parent, false))as LinearLayout;
 			    
 			TextView txtTitle = view.FindViewById(Resource.Id.txtTitle) as TextView;	

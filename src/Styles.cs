@@ -31,8 +31,7 @@ namespace CALLEREX
 			
 			// The shared loading dialog is created here, so Helpers.ShowLoader only works after
 			// this activity has started.
-			ProgressDialog p = new ProgressDialog(this);
-			AppSettings.loadingSpinner = p;
+			AppSettings.loadingSpinner = new ProgressDialog(this);
 			SetContentView(Resource.Layout.Main);
 			// RootAct must be set before any animatePageChange call, since that method calls
 			// RootAct.handleAuthChange.
@@ -348,8 +347,7 @@ namespace CALLEREX
 
 		public MenuItem GetItemAtPosition(int position)
 		{
-			var item = items[position];
-			return item;
+			return items[position];
 		}
 
 	}

@@ -97,12 +97,9 @@ namespace CALLEREX
 
         public static string getQuestionNumberString()
         {
-            string ret = string.Empty;
             // Shows the position of the current question, for example "4 of 20" when 3 of 20
             // questions are answered.
-            ret = ((AppSettings.TestCache.TestQuestions.Where(q => q.Answer > -1).Count()) + 1).ToString() + " of " + AppSettings.TestCache.TestQuestions.Count().ToString();
-
-            return ret;
+            return ((AppSettings.TestCache.TestQuestions.Where(q => q.Answer > -1).Count()) + 1).ToString() + " of " + AppSettings.TestCache.TestQuestions.Count().ToString();
         }
 
         public static void answerAll()
@@ -141,12 +138,9 @@ namespace CALLEREX
         public static CALLEREX.callerexWeb.IMobileCALLEREXTestInstance getTestLocal()
         {
             var file = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "curTest");
-            CALLEREX.callerexWeb.IMobileCALLEREXTestInstance ret = null;
-
             // Returns null when the file holds something other than a test instance, which sends
             // getTest on to the server.
-            ret = Serializer.DeSerializeObject(file) as CALLEREX.callerexWeb.IMobileCALLEREXTestInstance;
-            return ret;
+            return Serializer.DeSerializeObject(file) as CALLEREX.callerexWeb.IMobileCALLEREXTestInstance;
         }
     }
 }
