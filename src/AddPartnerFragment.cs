@@ -55,7 +55,7 @@ namespace CALLEREX
 			tvNumber = _view.FindViewById<TextView> (Resource.Id.txtNumber);
 			var btnSubmitAdd = _view.FindViewById<ImageButton> (Resource.Id.btnSubmit);
 			btnSubmitAdd.Click += 
-				delegate(object e, EventArgs q) {				
+				delegate(object sender, EventArgs e) {				
 					if(editMode)
 					{
 						this.editForm();

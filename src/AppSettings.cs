@@ -54,25 +54,25 @@ namespace CALLEREX
 			get {
 				var docFolder = System.Environment.GetFolderPath
 									(System.Environment.SpecialFolder.Personal);
-				string tepmpath = Path.Combine (docFolder, "callerex_settings_isSpouse");
+				string filePath = Path.Combine (docFolder, "callerex_settings_isSpouse");
 				bool tmp = false;
 				// A missing or empty file counts as false and is written back as false, so later
 				// reads find a stored value.
-				if (Serializer.DeSerializeObject (tepmpath) == null) {
+				if (Serializer.DeSerializeObject (filePath) == null) {
 					tmp = false;
-					Serializer.SerializeObject (tepmpath, tmp);
+					Serializer.SerializeObject (filePath, tmp);
 				} else
 				{
 					// The stored object must be a bool, or this cast throws.
-					tmp = (bool)Serializer.DeSerializeObject (tepmpath);
+					tmp = (bool)Serializer.DeSerializeObject (filePath);
 				}
 				return tmp;
 			}
 			set {
 				var docFolder = System.Environment.GetFolderPath
 									(System.Environment.SpecialFolder.Personal);
-				string tepmpath = Path.Combine (docFolder, "callerex_settings_isSpouse");
-				Serializer.SerializeObject (tepmpath, value);
+				string filePath = Path.Combine (docFolder, "callerex_settings_isSpouse");
+				Serializer.SerializeObject (filePath, value);
 			}
 		}
 

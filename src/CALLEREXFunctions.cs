@@ -157,9 +157,9 @@ namespace CALLEREX
         {
             // Fetches the regions of the given country from the server on each call; returns null
             // when no region's Value matches.
-            CALLEREX.callerexWeb.IMobileCALLEREXListItem[] country = getStatesList(Country);
+            CALLEREX.callerexWeb.IMobileCALLEREXListItem[] regions = getStatesList(Country);
             CALLEREX.callerexWeb.IMobileCALLEREXListItem ret = null;
-            foreach (CALLEREX.callerexWeb.IMobileCALLEREXListItem item in country)
+            foreach (CALLEREX.callerexWeb.IMobileCALLEREXListItem item in regions)
             {
                 if (item.Value == Region)
                 {
@@ -229,7 +229,7 @@ namespace CALLEREX
             return mobile.UpdatePartner(Helpers.DeviceId, Partner);
         }
 
-        public static List<CALLEREX.callerexWeb.IMobileCALLEREXTestInstance> getListOfCompetedTest()
+        public static List<CALLEREX.callerexWeb.IMobileCALLEREXTestInstance> getListOfCompletedTests()
         {
             var mobile = new CALLEREX.callerexWeb.Mobile();
 

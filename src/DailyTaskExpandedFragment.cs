@@ -38,7 +38,7 @@ namespace CALLEREX
             else
             {
                 tvCompDate.Text = string.Empty;
-                imgBtnCompleted.Click += (e, q) =>
+                imgBtnCompleted.Click += (sender, e) =>
                     {
                         // Only the screen is updated; _Task.CompletedDate stays unset, so the
                         // shared item still counts as not completed.

@@ -58,14 +58,14 @@ namespace CALLEREX
                 // they must run on the UI thread.
                 activity.RunOnUiThread(() =>
                 {
-                    // rlMain2 must be in the container or scMain will be null.
-                    var scMain = container.FindViewById<RelativeLayout>(Resource.Id.rlMain2);
-                    _view.SetMinimumHeight(scMain.Height);
+                    // rlMain2 must be in the container, or the lookup gives null.
+                    var rlMain2 = container.FindViewById<RelativeLayout>(Resource.Id.rlMain2);
+                    _view.SetMinimumHeight(rlMain2.Height);
 
                     //find controls
                     var lvTasks = _view.FindViewById<ListView>(Resource.Id.lvDailyTasks);
 
-                    lvTasks.SetMinimumHeight(scMain.Height);
+                    lvTasks.SetMinimumHeight(rlMain2.Height);
                     lvTasks.Adapter = listAdapter;
 
                     Helpers.HideLoader();

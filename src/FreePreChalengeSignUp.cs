@@ -30,14 +30,14 @@ namespace CALLEREX
         {
             _view = inflater.Inflate(Resource.Layout.FreePreChallengeSignup, container, false);
 
-			fName = _view.FindViewById<EditText>(Resource.Id.   txtFName);
-			lName = _view.FindViewById<EditText>(Resource.Id.   txtLName);
-			email = _view.FindViewById<EditText>(Resource.Id.   txtEmail);
-			uName = _view.FindViewById<EditText>(Resource.Id.   txtUName);
-			pass = _view.FindViewById<EditText>(Resource.Id.    txtPass);
+			fName = _view.FindViewById<EditText>(Resource.Id.txtFName);
+			lName = _view.FindViewById<EditText>(Resource.Id.txtLName);
+			email = _view.FindViewById<EditText>(Resource.Id.txtEmail);
+			uName = _view.FindViewById<EditText>(Resource.Id.txtUName);
+			pass = _view.FindViewById<EditText>(Resource.Id.txtPass);
 			imgBtnSubmit = _view.FindViewById<ImageButton>(Resource.Id.imgBtnSubmit);
 
-			imgBtnSubmit.Click += (e, q) =>
+			imgBtnSubmit.Click += (sender, e) =>
 				{
 					if (isFormValid())
 					{

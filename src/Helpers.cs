@@ -25,16 +25,16 @@ namespace CALLEREX
 		{
 			get
 			{
-				string docFolder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "DevID");
+				string devIdFile = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "DevID");
 				//	try getting the device ID
-				string devId = Serializer.DeSerializeObject(docFolder) as string;
+				string devId = Serializer.DeSerializeObject(devIdFile) as string;
 
 				//	if the device ID doesn't exist
 				if (devId == null) {
 					//	create a new device ID
 					devId = Guid.NewGuid().ToString();
 					//	save the new device ID to the phone
-					Serializer.SerializeObject(docFolder, devId);
+					Serializer.SerializeObject(devIdFile, devId);
 				}
 				
 				return devId;
@@ -139,17 +139,17 @@ namespace CALLEREX
 
 		public static void expand(View v)
 		{
-			ScaleAnimation someAnim = new ScaleAnimation(1f, 1f, 0f, 1f);
-			someAnim.Duration = 3000;
-			v.StartAnimation(someAnim);
+			ScaleAnimation scale = new ScaleAnimation(1f, 1f, 0f, 1f);
+			scale.Duration = 3000;
+			v.StartAnimation(scale);
 		}
 
 		public static void collapse(View v)
 		{
-			ScaleAnimation someAnim = new ScaleAnimation(1f, 1f, 1f, 0f);
-			someAnim.Duration = 3000;
-			someAnim.FillAfter = true;
-			v.StartAnimation(someAnim);
+			ScaleAnimation scale = new ScaleAnimation(1f, 1f, 1f, 0f);
+			scale.Duration = 3000;
+			scale.FillAfter = true;
+			v.StartAnimation(scale);
 		}
 
 		/// <summary>
@@ -177,16 +177,16 @@ namespace CALLEREX
 
 		public static List<CustomListItem> getStateList(IMobileCALLEREXListItem country)
 		{
-			IMobileCALLEREXListItem[] loCountryList = CALLEREXFunctions.getStatesList(country);
+			IMobileCALLEREXListItem[] loStateList = CALLEREXFunctions.getStatesList(country);
 
-			List<CustomListItem> countryList = new List<CustomListItem>();
+			List<CustomListItem> stateList = new List<CustomListItem>();
 
-			foreach (IMobileCALLEREXListItem loCountry in loCountryList)
+			foreach (IMobileCALLEREXListItem loState in loStateList)
 			{
-				countryList.Add(new CustomListItem(loCountry));
+				stateList.Add(new CustomListItem(loState));
 			}
 
-			return countryList;
+			return stateList;
 		}
 
 		public static void ShowLoader(string text)

@@ -25,12 +25,12 @@ namespace CALLEREX
 			try
 			{
 				// container can be null, so the lookup is wrapped in the try.
-				View menuLayout = container.FindViewById<RelativeLayout>(Resource.Id.svMainContent);
-				this._view.SetMinimumHeight(menuLayout.Height);
+				View mainContent = container.FindViewById<RelativeLayout>(Resource.Id.svMainContent);
+				this._view.SetMinimumHeight(mainContent.Height);
 
-				TextView day = view.FindViewById<TextView>(Resource.Id.txtWelcome);
+				TextView welcome = view.FindViewById<TextView>(Resource.Id.txtWelcome);
 				var font = Typeface.CreateFromAsset(this.Resources.Assets, "rough_typewriter.otf");
-				day.SetTypeface(font, TypefaceStyle.Normal);
+				welcome.SetTypeface(font, TypefaceStyle.Normal);
 
 				ImageButton btnPlayVideo = (ImageButton)view.FindViewById(Resource.Id.imgBtnPlayVideo);
 				btnPlayVideo.Click += (object sender, EventArgs e) =>

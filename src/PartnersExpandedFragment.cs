@@ -80,7 +80,7 @@ namespace CALLEREX
 
 			pName.Text = _partner.Name;
 			pEmail.Text = _partner.Email;
-			pEmail.Click += delegate (object e, EventArgs q) {
+			pEmail.Click += delegate (object sender, EventArgs e) {
 				Intent eIntent = new Intent(Android.Content.Intent.ActionSend);
 				eIntent.PutExtra(Android.Content.Intent.ExtraEmail, new[]{_partner.Email});
 				eIntent.SetType("message/rfc822");
@@ -88,14 +88,14 @@ namespace CALLEREX
 			};
 				
 			pPhone.Text = _partner.Phone;
-			pPhone.Click += delegate (object e, EventArgs q) {
+			pPhone.Click += delegate (object sender, EventArgs e) {
 				Android.Net.Uri phoneNumber = Android.Net.Uri.Parse("tel:" + _partner.Phone);
 				Intent callIntent = new Intent(Intent.ActionView, phoneNumber);
 				StartActivity(callIntent);
 			};
 
 			tChal.Checked = _partner.IsChallenge;
-			tChal.CheckedChange += delegate (object e, CompoundButton.CheckedChangeEventArgs q) {
+			tChal.CheckedChange += delegate (object sender, CompoundButton.CheckedChangeEventArgs e) {
 				chalChanged = !chalChanged;
 				// When any role differs from what was loaded, Save is enabled and Resend is
 				// disabled. When none differ, the opposite applies.
@@ -116,7 +116,7 @@ namespace CALLEREX
 			};
 
 			tAss.Checked = _partner.IsAssessment;
-			tAss.CheckedChange += delegate (object e, CompoundButton.CheckedChangeEventArgs q) {
+			tAss.CheckedChange += delegate (object sender, CompoundButton.CheckedChangeEventArgs e) {
 				assessChanged = !assessChanged;
 				if(acctChanged || chalChanged || assessChanged){
 					ibResend.Enabled = false;
@@ -133,7 +133,7 @@ namespace CALLEREX
 			};
 
 			tAcc.Checked = _partner.IsAccountability;
-			tAcc.CheckedChange += delegate (object e, CompoundButton.CheckedChangeEventArgs q) {
+			tAcc.CheckedChange += delegate (object sender, CompoundButton.CheckedChangeEventArgs e) {
 				acctChanged = !acctChanged;
 
 				if(acctChanged || chalChanged || assessChanged){
@@ -150,7 +150,7 @@ namespace CALLEREX
 				_partner.IsAccountability = tAcc.Checked;
 			};
 
-			ibResend.Click += delegate (object e, EventArgs q) {
+			ibResend.Click += delegate (object sender, EventArgs e) {
 				// A resend goes out only when no role is pending. Pressing it after changes just
 				// clears the flags without calling the service.
 				if(assessChanged == false && chalChanged == false && acctChanged == false){
@@ -190,7 +190,7 @@ namespace CALLEREX
 
 
 
-			ibDelete.Click += delegate (object e, EventArgs q) {
+			ibDelete.Click += delegate (object sender, EventArgs e) {
 				callerexWeb.Mobile web = new callerexWeb.Mobile ();
 				// Returns to the list right after the synchronous delete call, and the new list
 				// fetches its partners again.
@@ -198,12 +198,12 @@ namespace CALLEREX
 				Helpers.animatePageChange (Activity, new PartnersFragment (), null, false, false);
 			};
 
-			ibEdit.Click += delegate (object e, EventArgs q) {
+			ibEdit.Click += delegate (object sender, EventArgs e) {
 				Helpers.animatePageChange (Activity, new AddPartnerFragment (_partner), null, false, false);
 			};
 
 			ImageButton button = _view.FindViewById<ImageButton>(Resource.Id.infoBtn2);
-			button.Click += delegate(object e, EventArgs q) {
+			button.Click += delegate(object sender, EventArgs e) {
 				Helpers.ShowInfoModal("Partners", "Accountability Partner – Invite this person to hold you accountable during your Mental Fitness Challenge. \n\nChallenge Partner – Invite this person to take the Mental Fitness Challenge along with you.\n\nAssessment Partner – Invite this person to take the Assessment test on your behalf.", "OK", Activity);
 			};
 

@@ -63,7 +63,7 @@ namespace CALLEREX
 						};
 
 						ImageButton button = _view.FindViewById<ImageButton>(Resource.Id.infoBtn2);
-						button.Click += delegate(object e, EventArgs q) {
+						button.Click += delegate(object sender, EventArgs e) {
 							Helpers.ShowInfoModal("Partners", "Your CALLEREX Partners can fall into 1, all 3, or any combination of these categories: Challenge Partners, Assessment Partners, and Accountability Partners. You have the ability to send your friends and family a specific email request that will walk them through exactly how they can help you in your CALLEREX journey by becoming a Partner!", "OK", Activity);
 						};
 
@@ -121,14 +121,14 @@ namespace CALLEREX
 			
 		public override View GetView (int position, View convertView, ViewGroup parent)
 		{
-			var obj = items[position];
+			var partner = items[position];
 
 			// A recycled convertView is reused, so the row layout must have a LinearLayout root.
 			var view = (convertView ??
 				context.LayoutInflater.Inflate(Resource.Layout.PartnerList, parent, false)) as LinearLayout;
 
-			var name = view.FindViewById(Resource.Id.textView)     as TextView;
-			name.Text = obj.Name;
+			var name = view.FindViewById(Resource.Id.textView) as TextView;
+			name.Text = partner.Name;
 
 			return view;
 		}

@@ -91,18 +91,18 @@ namespace CALLEREX
 							updateForm();
 
 
-							Button alterBtn = _view.FindViewById<Button>(Resource.Id.altEmailBtn);
-							alterBtn.Click += delegate(object e, EventArgs q) {
+							Button altEmailBtn = _view.FindViewById<Button>(Resource.Id.altEmailBtn);
+							altEmailBtn.Click += delegate(object sender, EventArgs e) {
 								animateAltEmail();
 							};
 
 							Button spouseBtn = _view.FindViewById<Button>(Resource.Id.spouseCollapse);
-							spouseBtn.Click += delegate(object e, EventArgs q) {
+							spouseBtn.Click += delegate(object sender, EventArgs e) {
 								animateSpouse();
 							};
 
 							Button Save = _view.FindViewById<Button>(Resource.Id.SaveProfile);
-							Save.Click += delegate(object e, EventArgs q) {
+							Save.Click += delegate(object sender, EventArgs e) {
 								saveForm();
 							};
 
@@ -138,10 +138,10 @@ namespace CALLEREX
 
 			// Every call adds another handler without removing the earlier ones. updateForm and
 			// OnCreateView both call this method, so the handler ends up attached more than once.
-			spnCountry.ItemSelected += delegate(object e, AdapterView.ItemSelectedEventArgs q) {
+			spnCountry.ItemSelected += delegate(object sender, AdapterView.ItemSelectedEventArgs e) {
 				// A country change rebuilds the state list from the new country and reselects the
 				// stored Region, or falls back to position 0.
-				profile.Country = Helpers.getCountryList()[q.Position].Value.ToString();
+				profile.Country = Helpers.getCountryList()[e.Position].Value.ToString();
 				loadStateSpinner();
 			};
 		}
@@ -246,7 +246,7 @@ namespace CALLEREX
 			spouseAnimator.SetDuration (1200);
 			// The scroll view is re-laid out only after the slide finishes, so its scroll extent
 			// reflects the final position.
-			spouseAnimator.AnimationEnd += delegate(object e, EventArgs q) {
+			spouseAnimator.AnimationEnd += delegate(object sender, EventArgs e) {
 				sv.RequestLayout();
 			};
 			spouseAnimator.Start ();

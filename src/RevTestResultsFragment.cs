@@ -53,15 +53,15 @@ namespace CALLEREX
 					resultList.Adapter = listAdapter;
 					resultList.ItemClick += (sender, e) =>
 					{
-						var listAdpt = sender as ListView;
-						var adptr = listAdpt.Adapter as TestResultsListViewAdapter;
-						var view = adptr.items[e.Position];
+						var list = sender as ListView;
+						var adapter = list.Adapter as TestResultsListViewAdapter;
+						var test = adapter.items[e.Position];
 
 
 
 						// This fragment is passed as the back target, so the chart page returns to
 						// the list.
-						Helpers.animatePageChange(this.Activity, new TestResultsViewFragment(view.ChartUrl), this, false, true);
+						Helpers.animatePageChange(this.Activity, new TestResultsViewFragment(test.ChartUrl), this, false, true);
 					};
 					Helpers.HideLoader();
 					if (listAdapter == null)
@@ -86,7 +86,7 @@ namespace CALLEREX
 		
 		public TestResultsListViewAdapter(Activity context) {
 			this.context = context;
-			this.items = CALLEREXFunctions.getListOfCompetedTest();
+			this.items = CALLEREXFunctions.getListOfCompletedTests();
 		}
 		public override int Count {
 			get { return items.Count; }

@@ -33,16 +33,16 @@ namespace CALLEREX
 		/// </summary>
 		public static object DeSerializeObject(string filename)
 		{
-			object objectToSerialize = null;
+			object deserialized = null;
 			if (File.Exists(filename)) {
 				
 				using Stream openFileStream = File.Open(filename, FileMode.Open);
 				BinaryFormatter deserializer = new BinaryFormatter();
 			
-				objectToSerialize = deserializer.Deserialize(openFileStream);
+				deserialized = deserializer.Deserialize(openFileStream);
 				openFileStream.Close();
 			}
-			return objectToSerialize;
+			return deserialized;
 			
 			
 		}

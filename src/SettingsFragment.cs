@@ -46,7 +46,7 @@ namespace CALLEREX
 
 			// Switching profiles sets the global flag first and then calls Test.getTest(true), so
 			// test data follows the profile now selected.
-			tbIsSpouse.CheckedChange += delegate(object e, CompoundButton.CheckedChangeEventArgs q) {
+			tbIsSpouse.CheckedChange += delegate(object sender, CompoundButton.CheckedChangeEventArgs e) {
 				AppSettings.isSpouse = tbIsSpouse.Checked;				
 				Test.getTest(true);
 				if (AppSettings.isSpouse)

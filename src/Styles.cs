@@ -60,12 +60,12 @@ namespace CALLEREX
 				}
 			};
 			ImageButton menuBtn = FindViewById<ImageButton>(Resource.Id.imgBtnMore);
-			menuBtn.Click += (object e, EventArgs q) =>
+			menuBtn.Click += (object sender, EventArgs e) =>
 			{
 				animateMenu();
 			};
 			ImageButton loginBtn = FindViewById<ImageButton>(Resource.Id.imgBtnLoginHDR);
-			loginBtn.Click += (object e, EventArgs q) =>
+			loginBtn.Click += (object sender, EventArgs e) =>
 			{
 				// The login page is given the landing page type, presumably as the page to return
 				// to after login.
@@ -73,19 +73,19 @@ namespace CALLEREX
 			};
 
 			Button menuButton = FindViewById<Button>(Resource.Id.btnMore);
-			menuButton.Click += (object e, EventArgs q) =>
+			menuButton.Click += (object sender, EventArgs e) =>
 			{
 				animateMenu();
 			};
 			Button homeButton = FindViewById<Button>(Resource.Id.btnHome);
-			homeButton.Click += (object e, EventArgs q) =>
+			homeButton.Click += (object sender, EventArgs e) =>
 			{
 				resetAllToDefaultBKG(ref listAdapter);
 				listAdapter.NotifyDataSetChanged();
 				Helpers.animatePageChange(this, new LandingPageFragment(), null, false, false);
 			};
 			Button profileButton = FindViewById<Button>(Resource.Id.btnProfile);
-			profileButton.Click += (object e, EventArgs q) =>
+			profileButton.Click += (object sender, EventArgs e) =>
 			{
 				resetAllToDefaultBKG(ref listAdapter);
 				listAdapter.NotifyDataSetChanged();
@@ -93,7 +93,7 @@ namespace CALLEREX
 				Helpers.animatePageChange(this, new IntroVideosFragment(), null, false, false);
 			};
 			Button partnersButton = FindViewById<Button>(Resource.Id.btnPartners);
-			partnersButton.Click += (object e, EventArgs q) =>
+			partnersButton.Click += (object sender, EventArgs e) =>
 			{
 				resetAllToDefaultBKG(ref listAdapter);
 				listAdapter.NotifyDataSetChanged();
@@ -134,18 +134,18 @@ namespace CALLEREX
 		public void animateMenu()
 		{
 			ObjectAnimator anim;
-			RelativeLayout MenuLayout = FindViewById<RelativeLayout>(Resource.Id.MainLayout);
+			RelativeLayout mainLayout = FindViewById<RelativeLayout>(Resource.Id.MainLayout);
 			ImageView menuHDR = FindViewById<ImageView>(Resource.Id.imgMenuHeader);
 			if (isMenuVisable == true)
 			{
-				anim = ObjectAnimator.OfFloat(MenuLayout, "translationX", menuHDR.Right, 0);
+				anim = ObjectAnimator.OfFloat(mainLayout, "translationX", menuHDR.Right, 0);
 				// The flag flips when the animation starts, not when it ends, so a second tap
 				// during the 1200 ms slide reverses from the far end.
 				isMenuVisable = !isMenuVisable;
 			}
 			else
 			{
-				anim = ObjectAnimator.OfFloat(MenuLayout, "translationX", 0, menuHDR.Right);
+				anim = ObjectAnimator.OfFloat(mainLayout, "translationX", 0, menuHDR.Right);
 				isMenuVisable = !isMenuVisable;
 			}
 			anim.SetDuration(1200);
@@ -275,7 +275,7 @@ namespace CALLEREX
 		{
 			if (!CALLEREXFunctions.isUserAuthenticated())
 			{
-				if (pcsuExist() == -1)
+				if (signUpRowIndex() == -1)
 				{
 					// When re-added after logout, the sign-up row goes to the end of the list, not
 					// second as in the constructor.
@@ -284,7 +284,7 @@ namespace CALLEREX
 			}
 			else if (CALLEREXFunctions.isUserAuthenticated())
 			{
-				int index = pcsuExist();
+				int index = signUpRowIndex();
 				if (index > -1)
 				{
 					items.RemoveAt(index);
@@ -295,7 +295,7 @@ namespace CALLEREX
 		/// Finds the sign-up row by its exact label, so this text must match the label used when
 		/// the row is added; returns -1 if it is absent.
 		/// </summary>
-		private int pcsuExist()
+		private int signUpRowIndex()
 		{
 			int i = 0;
 			foreach (var item in items)

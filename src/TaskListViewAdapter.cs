@@ -86,7 +86,7 @@ namespace CALLEREX
             view.Tag = position;
 
             if (convertView == null)
-                txtTaskName.Click += (e, q) =>
+                txtTaskName.Click += (sender, e) =>
                 {
                     //navigates to an expanded view of the item
                     Helpers.animatePageChange(context, new DailyTaskExpandedFragment(items[(int)view.Tag]), new DailyTasksFragment(), false, false);
@@ -107,7 +107,7 @@ namespace CALLEREX
             }
             // The button is shown only while the row's task is not completed.
             if (convertView == null)
-                imgBtnTaskComp.Click += (e, q) =>
+                imgBtnTaskComp.Click += (sender, e) =>
                 {
                     var shown = (int)view.Tag;
                     var task = items[shown];

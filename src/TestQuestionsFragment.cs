@@ -125,17 +125,17 @@ namespace CALLEREX
 				alert.SetMessage("Testing Paused.  Press OK to resume the test immediatly or press Save to continue at a later time.");
 				alert.SetCancelable(true);
 				alert.SetPositiveButton("OK", 
-				                        delegate(object b, Android.Content.DialogClickEventArgs d)
+				                        delegate(object sender, Android.Content.DialogClickEventArgs e)
 				                        {
 					timer.Start();
 				});
 				alert.SetNegativeButton("Save",
-				                        delegate(object a, Android.Content.DialogClickEventArgs r)
+				                        delegate(object sender, Android.Content.DialogClickEventArgs e)
 				                        { 
 					Helpers.animatePageChange(this.Activity, new TestRulesFragment(), null, false, false);
 				});
-				var p = alert.Create();
-				p.Show();
+				var dialog = alert.Create();
+				dialog.Show();
 				timer.Stop();
 			};
 
