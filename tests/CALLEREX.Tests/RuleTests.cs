@@ -6,7 +6,7 @@ using Xunit;
 
 namespace CALLEREX.Tests
 {
-	/// <summary>The rules that the jobs rest on.</summary>
+	/// <summary>The rules that the features rest on.</summary>
 	public class RuleTests : AppTest
 	{
 		[Fact]

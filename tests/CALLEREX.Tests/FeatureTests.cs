@@ -7,8 +7,8 @@ using Xunit;
 
 namespace CALLEREX.Tests
 {
-	/// <summary>One test a job, driving the app as the launcher does.</summary>
-	public class JobTests : AppTest
+	/// <summary>One test a feature, driving the app as the launcher does.</summary>
+	public class FeatureTests : AppTest
 	{
 		[Fact]
 		public void StartShowsHomeWithTheSignUpRowOnlyWhileSignedOut()
